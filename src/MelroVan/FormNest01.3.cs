@@ -1,12 +1,11 @@
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System;
-using System.Data.SQLite;
 using System.Windows.Forms;
 
-namespace MelroVan
+namespace SwMakroNest
 {
-	public partial class FormNest01 : Form
+	public partial class MakroBox01 : Form
 	{
 		/// <summary>
 		/// Returns the example text shown in a macro parameter field. The lookup uses the parameter

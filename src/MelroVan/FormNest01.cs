@@ -3,10 +3,10 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
-namespace MelroVan
+namespace SwMakroNest
 {
 	[DesignerGenerated()]
-	public partial class FormNest01 : System.Windows.Forms.Form
+	public partial class MakroBox01 : System.Windows.Forms.Form
 	{
 		private SolidWorks.Interop.sldworks.SldWorks swApp;
 		private My.MySettings setTing;
@@ -45,13 +45,17 @@ namespace MelroVan
 		public bool bolMakroAuto;
 		private System.ComponentModel.IContainer components;
 
-		public FormNest01()
+		public MakroBox01()
 		{
 			Load += new System.EventHandler(MyTowar_Load);
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(MyForm_KeyDown);
 			Activated += new System.EventHandler(FormNest01_Activated);
 			Deactivate += new System.EventHandler(FormNest01_Deactivate);
 			setTing = new My.MySettings();
+			// Under Mono, Save writes every setting that still holds its default value as empty;
+			// setting each once to its own value keeps them.
+			foreach (System.Configuration.SettingsProperty Einstellung in setTing.Properties)
+				setTing[Einstellung.Name] = setTing[Einstellung.Name];
 			FormBreite = 1920L;
 			FormHohe = 1080L;
 			TabLeft = 10L;
@@ -78,6 +82,21 @@ namespace MelroVan
 			strBomName = "-x-";
 			// This call is required by the designer.
 			InitializeComponent();
+			TabellenErstellen();
+		}
+
+		private void FormNest01_Activated(object sender, System.EventArgs e)
+		{
+			bolFrmActiv = true;
+		}
+
+		private void FormNest01_Deactivate(object sender, System.EventArgs e)
+		{
+			bolFrmActiv = false;
+		}
+
+		private void MyForm_KeyDown(object sender, KeyEventArgs e)
+		{
 		}
 
 		/// <summary>
@@ -330,7 +349,7 @@ namespace MelroVan
 						BildschirmAkt = i + 1;
 				}
 
-				string strBildschirm = setTing.BildschirmToOpen;
+				string strBildschirm = setTing.BildSchirmToOpen;
 				switch (strBildschirm ?? "")
 				{
 					case "0":
@@ -425,10 +444,9 @@ namespace MelroVan
 					{
 						ActDocPath = IswModel.GetPathName();
 						StrAnzahl = ActDocPath.Split('\\');
-						// The upper bound is used, not the count, so the loop below rejoins every
-						// part including the file name and ActDocOrdner ends up equal to the full
-						// path.
-						intActDocPath = StrAnzahl.GetUpperBound(0) - 0;
+						// The loop below rejoins every part but the file name, so ActDocOrdner is the
+						// folder of the document.
+						intActDocPath = StrAnzahl.GetUpperBound(0) - 1;
 						ActDocOrdner = StrAnzahl[0];
 						for (int i = 1, loopTo = intActDocPath; i <= loopTo; i++)
 							ActDocOrdner = ActDocOrdner + @"\" + StrAnzahl[i];
@@ -504,157 +522,6 @@ namespace MelroVan
 			}
 
 			return Aktiv;
-		}
-
-		/// <summary>
-		/// Releases the COM reference and marks the state as not connected with the DeepSkyBlue
-		/// colours; the else branch cannot be reached once swApp is set to null.
-		/// </summary>
-		private bool SolidWorksSetNothing()
-		{
-			bool Aktiv = false;
-			try
-			{
-				if (!Microsoft.VisualBasic.Information.IsNothing(swApp))
-					swApp = null;
-				if (Microsoft.VisualBasic.Information.IsNothing(swApp))
-				{
-					SolidWorksDa = false;
-					Aktiv = true;
-					flpMelroVan.BackColor = System.Drawing.Color.DeepSkyBlue;
-					MenuStripMakroKette.BackColor = System.Drawing.Color.DeepSkyBlue;
-				}
-				else
-				{
-					SolidWorksDa = true;
-					flpMelroVan.BackColor = System.Drawing.Color.SkyBlue;
-					MenuStripMakroKette.BackColor = System.Drawing.Color.SkyBlue;
-				}
-
-				this.Text = " MakroBox02:   Hallo " + BenutzerName + " !     Du bist auf:  " + PcName + "     Actives Document ist:  " + ActDocName + "     " + ActDocExt;
-			}
-			catch (Exception Ex)
-			{
-				MessageBox.Show(" SolidWorksSetNothing: " + Ex.Message);
-			}
-
-			return Aktiv;
-		}
-
-		/// <summary>
-		/// Busy-waits on the UI thread, so the form processes no messages and uses a full core for
-		/// the given time.
-		/// </summary>
-		private void Wait(double Seconds)
-		{
-			var Start = DateAndTime.Now.AddSeconds(Seconds);
-			this.Cursor = Cursors.WaitCursor;
-			while (System.DateTime.Compare(DateAndTime.Now, Start) <= 0)
-			{
-			}
-
-			this.Cursor = this.DefaultCursor;
-		}
-
-		/// <summary>
-		/// The document is read and the reference released before any menu action, so ActDocTyp
-		/// matches the currently active document.
-		/// </summary>
-		private void MenuStripMakroKette_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
-		{
-
-			this.Cursor = Cursors.WaitCursor;
-			ActivatedDoc(lstMelroVan);
-			SolidWorksSetNothing();
-			// Once the period has ended every top-menu click only shows the message and does
-			// nothing else, and the cursor stays on the wait cursor set above.
-			if (DateTime.Now.Month > 7 & DateTime.Now.Year > 2023)
-			{
-				MessageBox.Show("Expiry date: 01.08.2024. 'support@makrobox.example'");
-			}
-			else
-			{
-
-				try
-				{
-					// The shared tree reference is cleared before each group is loaded.
-					TreeViewMKPub = null;
-					string ToolstripMenueName = e.ClickedItem.Name;
-					switch (ToolstripMenueName ?? "")
-					{
-						case "TsmMakro":
-							{
-								MakroKetteEin("TsmMakro");
-								break;
-							}
-
-						case "TsmSldPrt":
-							{
-								MakroKetteEin("TsmSldPrt");
-								break;
-							}
-
-						case "TsmSldAsm":
-							{
-								MakroKetteEin("TsmSldAsm");
-								break;
-							}
-
-						case "TsmSldDrw":
-							{
-								MakroKetteEin("TsmSldDrw");
-								break;
-							}
-
-						case "TsmAnsicht":
-							{
-								StandardGrosse(null, null);
-								break;
-							}
-
-						case "TsmMakrosAuto":
-							{
-								// Flips the stored auto-selection. The setting is saved
-								// immediately so the next load reads it.
-								if (bolMakroAuto)
-								{
-									setTing.MakroAuto = "False";
-									setTing.Save();
-									bolMakroAuto = false;
-									MakroKetteEin("TsmMakro");
-								}
-								else
-								{
-									bolMakroAuto = true;
-									setTing.MakroAuto = "True";
-									setTing.Save();
-									// AccessibleName of flpMelroVan holds the group now shown; a
-									// group that is already displayed is not loaded again.
-									if ((ActDocTyp == 1 & string.Compare(flpMelroVan.AccessibleName, "SldPrt", false) != 0))
-										MakroKetteEin("TsmSldPrt");
-									if (((ActDocTyp == 2) & (string.Compare(flpMelroVan.AccessibleName, "SldAsm", false) != 0)))
-										MakroKetteEin("TsmSldAsm");
-									if ((ActDocTyp == 3 & string.Compare(flpMelroVan.AccessibleName, "SldDrw", false) != 0))
-										MakroKetteEin("TsmSldDrw");
-								}
-
-								break;
-							}
-
-						default:
-							{
-								break;
-							}
-					}
-
-					this.Cursor = Cursors.Default;
-				}
-				catch (Exception ExCep)
-				{
-					this.Cursor = Cursors.Default;
-					MessageBox.Show("MenuStripMakroKette_ItemClicked: " + ExCep.Message);
-				}
-			}
 		}
 	}
 }

@@ -777,5 +777,71 @@ namespace SwMakroNest
         #endregion
 
         }
+
+        /// <summary>
+        /// Fügt dem Panel eine schreibgeschützte TextBox an. Mit dem Marker "SettSave" geht ihr Text
+        /// beim Verlassen in die Einstellung, die sie zeigt, und wird gespeichert; "-x-" tut nichts.
+        /// </summary>
+        private TextBox FunAddTextBox(FlowLayoutPanel FlowPan, string Name, string Text, long Width, long Height, System.Drawing.Color frbBack, bool Enabled, string strMarker)
+        {
+            var txtNeu = new TextBox();
+            txtNeu.Name = Name;
+            txtNeu.Text = Text;
+            txtNeu.Width = Convert.ToInt32(Width);
+            txtNeu.Height = Convert.ToInt32(Height);
+            txtNeu.BackColor = frbBack;
+            txtNeu.Enabled = Enabled;
+            txtNeu.ReadOnly = true;
+            if (strMarker == "SettSave")
+            {
+                // txtA0..txtA4_V zeigen VorlageA0..VorlageA4_V, txtSlA..txtSlC StListeA..StListeC,
+                // EigTblA_0..EigTblC_9 die Einstellung gleichen Namens.
+                string strSetting = Name.StartsWith("txtSl") ? "StListe" + Name.Substring(5) : Name.StartsWith("txtA") ? "Vorlage" + Name.Substring(3) : Name;
+                txtNeu.Leave += (sender, e) =>
+                {
+                    try
+                    {
+                        setTing[strSetting] = txtNeu.Text;
+                        setTing.Save();
+                    }
+                    catch (Exception ex)
+                    {
+                        Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
+                        MessageBox.Show("FunAddTextBox: " + ex.Message);
+                        Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
+                    }
+                };
+            }
+            FlowPan.Controls.Add(txtNeu);
+            return txtNeu;
+        }
+
+        /// <summary>
+        /// Fügt dem Panel eine ListBox mit den Einträgen an. Mit dem Marker "SettingSave" wird der
+        /// Eintrag, den der Benutzer anklickt, als MakroSort gespeichert.
+        /// </summary>
+        private ListBox AddLstBoxflpButt(FlowLayoutPanel FlowPan, string Name, string Text, long Width, long Height, System.Drawing.Color frbBack, bool Enabled, string strMarker, params string[] Items)
+        {
+            var lstNeu = new ListBox();
+            lstNeu.Name = Name;
+            lstNeu.Text = Text;
+            lstNeu.Width = Convert.ToInt32(Width);
+            lstNeu.Height = Convert.ToInt32(Height);
+            lstNeu.BackColor = frbBack;
+            lstNeu.Enabled = Enabled;
+            lstNeu.Items.AddRange(Items);
+            if (strMarker == "SettingSave")
+            {
+                lstNeu.Click += (sender, e) =>
+                {
+                    if (lstNeu.SelectedItem == null)
+                        return;
+                    setTing.MakroSort = lstNeu.SelectedItem.ToString();
+                    setTing.Save();
+                };
+            }
+            FlowPan.Controls.Add(lstNeu);
+            return lstNeu;
+        }
     }
 }

@@ -654,9 +654,9 @@ namespace SwMakroNest
                         }
                 }
 
-                // The list box is created on every call and the lstMelroVan field is pointed at it.
-                // Any code holding the old instance then refers to a removed control.
-                var withBlock36 = new ListBox();
+                // The log list box is created once and added again on every call, so the lines
+                // written before (for example by ActivatedDoc) stay visible.
+                var withBlock36 = lstMelroVan ?? new ListBox();
                 flpMelroVan.Controls.Add(withBlock36);
                 withBlock36.Name = "lstMelroVan";
                 lstMelroVan = withBlock36;

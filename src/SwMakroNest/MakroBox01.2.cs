@@ -779,8 +779,8 @@ namespace SwMakroNest
         }
 
         /// <summary>
-        /// Fügt dem Panel eine schreibgeschützte TextBox an. Mit dem Marker "SettSave" geht ihr Text
-        /// beim Verlassen in die Einstellung, die sie zeigt, und wird gespeichert; "-x-" tut nichts.
+        /// Adds a read-only TextBox to the panel. With the marker "SettSave" its text goes into the
+        /// setting it shows when the user leaves the box, and is saved; "-x-" does nothing.
         /// </summary>
         private TextBox FunAddTextBox(FlowLayoutPanel FlowPan, string Name, string Text, long Width, long Height, System.Drawing.Color frbBack, bool Enabled, string strMarker)
         {
@@ -794,8 +794,8 @@ namespace SwMakroNest
             txtNeu.ReadOnly = true;
             if (strMarker == "SettSave")
             {
-                // txtA0..txtA4_V zeigen VorlageA0..VorlageA4_V, txtSlA..txtSlC StListeA..StListeC,
-                // EigTblA_0..EigTblC_9 die Einstellung gleichen Namens.
+                // txtA0..txtA4_V show VorlageA0..VorlageA4_V, txtSlA..txtSlC StListeA..StListeC,
+                // EigTblA_0..EigTblC_9 the setting of the same name.
                 string strSetting = Name.StartsWith("txtSl") ? "StListe" + Name.Substring(5) : Name.StartsWith("txtA") ? "Vorlage" + Name.Substring(3) : Name;
                 txtNeu.Leave += (sender, e) =>
                 {
@@ -817,8 +817,8 @@ namespace SwMakroNest
         }
 
         /// <summary>
-        /// Fügt dem Panel eine ListBox mit den Einträgen an. Mit dem Marker "SettingSave" wird der
-        /// Eintrag, den der Benutzer anklickt, als MakroSort gespeichert.
+        /// Adds a ListBox with the items to the panel. With the marker "SettingSave" the item the user
+        /// clicks is saved as MakroSort; the caller itself steps SelectedIndex, so that saves nothing.
         /// </summary>
         private ListBox AddLstBoxflpButt(FlowLayoutPanel FlowPan, string Name, string Text, long Width, long Height, System.Drawing.Color frbBack, bool Enabled, string strMarker, params string[] Items)
         {

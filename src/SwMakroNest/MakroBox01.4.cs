@@ -10,7 +10,7 @@ namespace SwMakroNest
 {
     public partial class MakroBox01
     {
-        // Die Vorgaben je Befehl aus CommNameArray: Befehl¦Enum÷EnumWert¦Enum÷EnumWert...
+        // The default entries of each command of CommNameArray: Befehl¦Enum÷EnumWert¦Enum÷EnumWert...
         private static readonly string[] BefehlVorgaben =
         {
             "Ansicht bereinigen¦Mittelkreuze÷False¦Mittellinie÷False",
@@ -25,20 +25,20 @@ namespace SwMakroNest
             "Dokument Einblenden Alles¦Einblenden Alles÷True",
             "Dokument ausblenden einblenden¦Bereich÷Auswahl",
             "Dokument Zeichnung Struktur¦Pos-X÷0¦Pos-Y÷0",
-            "Dokument Blatt einstellen¦Blattname÷-x-¦Blatt Grosse÷0¦Vorlage Grosse÷0¦Blatt Vorlage÷-x-¦Blattmaßstab anpassen÷False¦Ansichtmaßstab anpassen÷True",
+            "Dokument Blatt einstellen¦Blattname÷-x-¦Blatt Grosse÷0¦Vorlage Grosse÷0¦Blatt Vorlage÷-x-¦Blattmaßstab anpassen÷False¦Ansichtmaßstab anpassen÷True¦Anpassung A0÷0¦Anpassung A1÷1¦Anpassung A2÷2¦Anpassung A3÷3¦Anpassung A4÷4",
             "Dokument ExcludeFromCutList¦ExcludeFromCutList÷True",
-            "Dokument Eigenschaften¦Konfigurationen÷Alle¦Eigenschaften Name÷-x-¦Text1÷-x-",
+            "Dokument Eigenschaften¦Konfigurationen÷Alle¦Eigenschaften Name÷-x-¦Text1÷-x-¦Text2÷-x-¦Text3÷-x-¦Text4÷-x-",
             "Dokument Eigenschaften aus Tabelle¦Konfigurationen÷Alle¦Eigenschaften Tabelle÷A",
             "Stückliste Einfügen¦TableTemplate÷A¦AnchorX÷0¦AnchorY÷0",
             "Stückliste mit Ansichten verbinden¦Bereich÷Alle",
-            // Bohrungstyp "N - Name" mit Farbe R.G.B.A; -1.-1.-1.-1 heißt keine Farbe.
+            // Hole type "N - name" with its colour R.G.B.A; -1.-1.-1.-1 means no colour.
             "Bohrungsassistent Farbe¦0 - Senkung÷255.0.0.0¦1 - Kegelsenkung÷0.255.0.0¦2 - Bohrung÷0.0.255.0¦3 - Rohrgewinde÷-1.-1.-1.-1¦4 - Gewinde÷255.255.0.0",
             "Bohrungsassistent Farbe Löschen¦Bereich÷Alle",
             "Speichern Schliessen Öffnen¦Speichern÷True¦Schliessen÷True¦Öffnen÷True",
         };
 
         /// <summary>
-        /// Legt die drei Tabellen an, wenn sie in MelroVanData.db fehlen.
+        /// Creates the three tables when MelroVanData.db lacks them.
         /// </summary>
         private void TabellenErstellen()
         {
@@ -60,7 +60,7 @@ namespace SwMakroNest
         }
 
         /// <summary>
-        /// Ein Befehl mit seinen Parametern: Name, Wert, Name, Wert ...
+        /// A command with its parameters given as name, value, name, value ...
         /// </summary>
         private DbCommand SqlBefehl(Devart.Data.SQLite.SQLiteConnection cn, string sSql, params object[] NameWert)
         {
@@ -77,7 +77,7 @@ namespace SwMakroNest
         }
 
         /// <summary>
-        /// Löscht die Zeilen der Tabelle, deren Feld den Wert hat; "-x-" für Feld und Wert leert die Tabelle.
+        /// Deletes the rows of the table whose field holds the value; "-x-" for field and value empties the table.
         /// </summary>
         private void DeleteFromTable(string strTabelle, string strFeld, string strWert, string strConnString)
         {
@@ -101,9 +101,9 @@ namespace SwMakroNest
         }
 
         /// <summary>
-        /// ID 0 legt eine neue Makrokette an und lässt ihren Namen in MakroKetteNamePub; jede andere
-        /// ID ändert die Makrokette mit dieser ID. Der Name ist "MK" mit acht Ziffern, so ist keiner
-        /// der Anfang eines anderen (AddNeuMakroKetteFlow sucht MaccComm LIKE Name + '%').
+        /// ID 0 adds a chain and leaves its new name in MakroKetteNamePub; any other ID updates the
+        /// chain with that ID. The name is "MK" and eight digits, so no name is the start of another
+        /// (AddNeuMakroKetteFlow matches MaccComm LIKE Name + '%').
         /// </summary>
         private void MakroKetteSave(long ID, string strText, string strSldPrt, string strSldAsm, string strSldDrw, string strNutzung)
         {
@@ -134,8 +134,8 @@ namespace SwMakroNest
         }
 
         /// <summary>
-        /// Hängt den Befehl an die Makrokette (MaccComm = Kette÷Befehl) und legt je Eintrag
-        /// "Enum÷EnumWert÷EnumBool" von arrEnum eine Zeile in tblMakroKetteCommandEnum an.
+        /// Adds the command to the chain (MaccComm = chain÷Befehl) and one tblMakroKetteCommandEnum
+        /// row for each "Enum÷EnumWert÷EnumBool" entry of arrEnum.
         /// </summary>
         private void BefehlInsert(string strMakroKette, string strBefehl, Array arrEnum, Array arrWert, Array arrObjekt)
         {
@@ -164,8 +164,8 @@ namespace SwMakroNest
         }
 
         /// <summary>
-        /// Lädt die Vorgaben des Befehls: arrEnum mit "Enum÷EnumWert÷EnumBool", arrWert mit den
-        /// Werten, arrObjekt leer. Ein unbekannter Befehl hat keine Einträge.
+        /// Loads the default entries of the command: arrEnum with "Enum÷EnumWert÷EnumBool", arrWert
+        /// with the values, arrObjekt empty. An unknown command has no entries.
         /// </summary>
         private void ArrEnumWertDefault(string strBefehl, int intIndex, ref Array arrEnum, ref Array arrWert, ref Array arrObjekt)
         {
@@ -181,8 +181,8 @@ namespace SwMakroNest
         }
 
         /// <summary>
-        /// Linke Maustaste auf einen Makroketten-Button: das aktive Dokument lesen, die Ablaufprüfung
-        /// wie in MenuStripMakroKette_ItemClicked, dann die Kette ausführen.
+        /// Left mouse button on a chain button: reads the active document, runs the same expiry check
+        /// as MenuStripMakroKette_ItemClicked, then the chain, and releases SolidWorks.
         /// </summary>
         private void NeuMakroKette_Code(object sender, MouseEventArgs e)
         {
@@ -203,8 +203,8 @@ namespace SwMakroNest
         }
 
         /// <summary>
-        /// Führt die Befehle der Makrokette in gespeicherter Reihenfolge am aktiven Dokument aus, je
-        /// Befehl mit seinen Enum-Zeilen, und zählt die Nutzung.
+        /// Runs the commands of the chain in stored order on the active document, each with its enum
+        /// rows, and counts the use in Nutzung.
         /// </summary>
         private void MakroKetteAusfuehren(string strMakroKette)
         {
@@ -234,7 +234,7 @@ namespace SwMakroNest
                 SqlBefehl(cn, "UPDATE tblMakroKette SET Nutzung = Nutzung + 1 WHERE MakroKetteName = :MakroKetteName;", "MakroKetteName", strMakroKette).ExecuteNonQuery();
                 cn.Close();
 
-                // Vor den Befehlen einer Zeichnung: jede Ansicht, das Blatt, auf dem sie steht, und das aktive Blatt.
+                // Before a drawing's commands: each view, the sheet it stands on, and the active sheet.
                 strBomName = "-x-";
                 if (ActDocTyp == 3 & IswModel != null)
                 {

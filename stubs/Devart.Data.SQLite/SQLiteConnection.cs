@@ -1,5 +1,5 @@
-// Ersatz (stand-in) für Devart.Data.SQLite, das kein Paketverzeichnis anbietet: nur die Teile,
-// die SwMakroNest aufruft. Die Arbeit macht Mono.Data.Sqlite aus Debians Mono-Paketen.
+// Stand-in for Devart.Data.SQLite, which no registry serves: only the members SwMakroNest calls.
+// The work is handed on to Mono.Data.Sqlite from Debian's Mono packages.
 using System.Data;
 using System.Data.Common;
 using Mono.Data.Sqlite;

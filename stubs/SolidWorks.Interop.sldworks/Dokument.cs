@@ -1,5 +1,5 @@
-// Stand-in für SolidWorks: die Dokumente mit ihren Features, Blättern, Ansichten und
-// Stücklisten, gelesen aus einer Textdatei und von Save3 dorthin zurückgeschrieben.
+// Stand-in for SolidWorks: the documents with their features, sheets, views and BOMs, read from
+// a text file and written back to it by Save3.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -41,9 +41,9 @@ namespace SolidWorks.Interop.sldworks
     }
 
     /// <summary>
-    /// Eine Dokumentdatei, eine Angabe je Zeile: NurLesen=Ja, Feature=Name;Typ[;Bohrungstyp;R.G.B],
-    /// Blatt=Name, Ansicht=Name;Ja|Nein[;Stückliste] (zum Blatt darüber), AktivesBlatt=Name,
-    /// Stückliste=Name[;Ausgewählt]. Zeilen mit # sind Kommentare.
+    /// A document file, one entry a line: NurLesen=Ja, Feature=Name;Typ[;Bohrungstyp;R.G.B],
+    /// Blatt=Name, Ansicht=Name;Ja|Nein[;Stückliste] (of the sheet above), AktivesBlatt=Name,
+    /// Stückliste=Name[;Ausgewählt]. Lines starting with # are comments.
     /// </summary>
     public class Dokument : IModelDoc2, IDrawingDoc, IModelDocExtension
     {
@@ -72,7 +72,7 @@ namespace SolidWorks.Interop.sldworks
             string[] zeilen;
             try
             {
-                // File.Exists folgt MONO_IOMAP nicht, das Lesen schon.
+                // File.Exists does not follow MONO_IOMAP, reading does.
                 zeilen = File.ReadAllLines(Pfad);
             }
             catch (IOException)
@@ -156,17 +156,17 @@ namespace SolidWorks.Interop.sldworks
 
         public void GraphicsRedraw2() { }
 
-        // Öffentlich, weil SwMakroNest es auch spät gebunden (NewLateBinding) aufruft.
+        // Public, since SwMakroNest also calls it late-bound (NewLateBinding).
         public bool EditRebuild3() => true;
 
-        /// <summary>Löscht die ausgewählten Stücklisten.</summary>
+        /// <summary>Deletes the selected BOMs.</summary>
         public void EditDelete()
         {
             Stuecklisten.RemoveAll(s => auswahl.Objekte.Contains(s));
             auswahl.Objekte.Clear();
         }
 
-        /// <summary>Ein Blattwechsel hebt die Auswahl auf.</summary>
+        /// <summary>Activating a sheet clears the selection.</summary>
         public bool ActivateSheet(string Name)
         {
             Blatt blatt = blaetter.Find(b => b.Name == Name);
@@ -188,7 +188,7 @@ namespace SolidWorks.Interop.sldworks
 
         public object GetCurrentSheet() => aktivesBlatt;
 
-        /// <summary>Je Blatt ein Array: zuerst die Ansicht des Blattes selbst, dann seine Zeichenansichten.</summary>
+        /// <summary>An array per sheet: first the view of the sheet itself, then its drawing views.</summary>
         public object GetViews() => blaetter.Select(b => (object)b.Ansichten.ToArray<object>()).ToArray();
     }
 

@@ -1,7 +1,7 @@
-// Stand-in für SolidWorks (ein CAD-System, das hier nicht nachgebaut wird): nur die Typen und
-// Teile, die SwMakroNest aufruft. Das aktive Dokument ist eine kleine Textdatei, deren Pfad die
-// Umgebungsvariable SW_AKTIVES_DOKUMENT nennt; die Endung gibt den Typ (.SLDPRT 1, .SLDASM 2,
-// .SLDDRW 3). Das Format steht in der README.
+// Stand-in for SolidWorks (a CAD system, not rebuilt here): only the types and members that
+// SwMakroNest calls. The active document is a small text file named by the environment variable
+// SW_AKTIVES_DOKUMENT; its extension gives the type (.SLDPRT 1, .SLDASM 2, .SLDDRW 3). The README
+// shows the format.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -19,8 +19,8 @@ namespace SolidWorks.Interop.sldworks
     }
 
     /// <summary>
-    /// Die laufende Anwendung: jedes Objekt, das GetObject liefert, sieht dieselben offenen
-    /// Dokumente. Nennt die Umgebungsvariable eine andere Datei, beginnt die Sitzung neu.
+    /// The running application: every object GetObject gives sees the same open documents. When the
+    /// environment variable names another file, the session starts anew.
     /// </summary>
     [ProgId("SldWorks.Application")]
     public class SldWorks : ISldWorks

@@ -1,5 +1,5 @@
-// Stand-in für SolidWorks: Features (mit Bohrungsassistent-Daten und Farbe), Zeichenansichten,
-// Stücklisten und die Auswahl eines Dokuments.
+// Stand-in for SolidWorks: features (with hole-wizard data and colour), drawing views, BOMs and
+// the selection of a document.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -49,8 +49,8 @@ namespace SolidWorks.Interop.sldworks
     }
 
     /// <summary>
-    /// Ein Feature; hat es keine Farbe, gibt GetMaterialPropertyValues2 -1 für Rot, Grün und Blau.
-    /// In der Datei steht die Farbe als R.G.B von 0 bis 255, hier als Werte von 0 bis 1.
+    /// A feature; without a colour GetMaterialPropertyValues2 gives -1 for red, green and blue. The
+    /// file holds the colour as R.G.B from 0 to 255, the members as values from 0 to 1.
     /// </summary>
     public class Feature : IFeature, IWizardHoleFeatureData2
     {
@@ -117,7 +117,7 @@ namespace SolidWorks.Interop.sldworks
 
         public bool GetVisible() => Sichtbar;
 
-        /// <summary>Verbindet die Ansicht mit der Stückliste dieses Namens, wenn das Dokument sie hat.</summary>
+        /// <summary>Links the view to the BOM of that name, when the document has it.</summary>
         public bool SetKeepLinkedToBOM(bool Linked, string BomName)
         {
             if (Linked && !dokument.Stuecklisten.Exists(s => s.Name == BomName))
@@ -139,7 +139,7 @@ namespace SolidWorks.Interop.sldworks
         public IBomFeature BomFeature => this;
     }
 
-    /// <summary>Die Auswahl; eine ausgewählte Stückliste ist eine Tabelle (Typ 98).</summary>
+    /// <summary>The selection; a selected BOM is a table (type 98).</summary>
     public class SelectionMgr : ISelectionMgr
     {
         internal readonly List<object> Objekte = new List<object>();

@@ -99,9 +99,12 @@ namespace SwMakroNest.Tests
         [Fact]
         public void StuecklisteMitAnsichtenVerbinden_OhneAuswahl_MeldetEs()
         {
-            using (var f = new Fenster(Zeichnung + "|Stückliste=Stückliste1"))
+            using (var f = new Fenster(Zeichnung + "|Stückliste=Stückliste1;Ausgewählt"))
             {
-                f.Ausfuehren(f.Kette("Stückliste", "No", "No", "Yes", "Stückliste mit Ansichten verbinden"));
+                string name = f.Kette("Stückliste", "No", "No", "Yes", "Stückliste mit Ansichten verbinden");
+                f.Ausfuehren(name);
+                // Der Blattwechsel des ersten Laufs hat die Auswahl aufgehoben.
+                f.Ausfuehren(name);
                 Assert.Equal("Keine Stückliste gewählt!!!", f.Meldungen.Last());
                 Assert.DoesNotContain(f.Log, z => z.Contains("verbinden mit"));
             }

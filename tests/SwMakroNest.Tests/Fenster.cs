@@ -29,9 +29,9 @@ namespace SwMakroNest.Tests
             Directory.SetCurrentDirectory(Ordner);
             // Ohne die user.config des Testlaufs gelten wieder die Vorgaben der Einstellungen.
             string daten = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-            if (Directory.Exists(daten))
-                foreach (string datei in Directory.GetFiles(daten, "user.config", SearchOption.AllDirectories).Where(d => d.Contains("SwMakroNest.Tests")))
-                    File.Delete(datei);
+            foreach (string firma in Directory.Exists(daten) ? Directory.GetDirectories(daten) : new string[0])
+                foreach (string ordner in Directory.GetDirectories(firma, "SwMakroNest.Tests*"))
+                    Directory.Delete(ordner, true);
             Environment.SetEnvironmentVariable("SW_AKTIVES_DOKUMENT", dokument == null ? null : Datei(dokument));
             timer.Tick += (s, e) =>
             {

@@ -19,8 +19,11 @@ namespace MelroVan
             try
             {
                 // Everything shown in flpMelroVan is discarded before the new panel is built, so
-                // each click starts from an empty area.
+                // each click starts from an empty area. The removed controls are disposed, all but
+                // the status list box, which is reused below.
+                var Alte = new System.Collections.ArrayList(flpMelroVan.Controls);
                 flpMelroVan.Controls.Clear();
+                foreach (System.Windows.Forms.Control Alt in Alte) if (Alt != lstMelroVan) Alt.Dispose();
                 var flpTeil = new System.Windows.Forms.FlowLayoutPanel();
                 flpMelroVan.Controls.Add(flpTeil);
                 flpTeil.Name = "FlpTeil";
@@ -441,11 +444,14 @@ namespace MelroVan
                         }
                 }
 
-                // The status list box is created only when no reference to it exists yet. It is 16
-                // pixels narrower than the host and takes a quarter of its height.
+                // The status list box is created only when no reference to it exists yet, and added
+                // again when the Clear above removed it. It is 16 pixels narrower than the host and
+                // takes a quarter of its height.
                 if (lstMelroVan is null)
+                    lstMelroVan = new System.Windows.Forms.ListBox();
+                if (lstMelroVan.Parent != flpMelroVan)
                 {
-                    var lstbox = new System.Windows.Forms.ListBox();
+                    var lstbox = lstMelroVan;
                     flpMelroVan.Controls.Add(lstbox);
                     lstbox.Name = "lstMelroVan";
                     lstMelroVan = lstbox;

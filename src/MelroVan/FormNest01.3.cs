@@ -190,7 +190,7 @@ namespace SwMakroNest
 					return;
 				}
 
-				// The wait cursor is reset only at the end of the successful path.
+				// The wait cursor is reset at the end of the successful path and in the catch.
 				base.Cursor = Cursors.WaitCursor;
 				DeleteFromTable("tblMakroKetteCommandEnum", "-x-", "-x-", this.ConnString);
 				DeleteFromTable("tblMakroKetteCommand", "-x-", "-x-", this.ConnString);
@@ -459,6 +459,7 @@ namespace SwMakroNest
 				Exception ex2 = ex;
 				// Any failure stops the rebuild at that point. The tables are already cleared and
 				// the chains saved so far stay in place.
+				base.Cursor = Cursors.Default;
 				MessageBox.Show("ErweiterteMakrosErstellen: " + ex2.Message);
 				ProjectData.ClearProjectError();
 			}

@@ -245,6 +245,7 @@ namespace SwMakroNest
 					// ActDocTyp keeps the value for the auto-selection below.
 					SolidWorksSetNothing();
 					string MakroAuto = setTing.MakroAuto;
+					bolMakroAuto = string.Compare(MakroAuto, "True", false) == 0;
 					// The setting is compared as text, case-sensitive, so only exactly "True"
 					// turns auto-selection on. With type 0 or any type other than 1 to 3, no group
 					// is loaded here beyond what GrosseStandard already loaded.
@@ -340,13 +341,12 @@ namespace SwMakroNest
 
 				// Zaehler becomes the last valid index; with two screens it is 1.
 				Zaehler = Zaehler - 1;
-				// BildschirmAkt is one-based here (i + 1), while the arrays are zero-based. With
-				// Left = 20 on the first screen it becomes 1, so setting "0" places the window on
-				// the second entry if there is one.
+				// BildschirmAkt is the zero-based index of the screen the window stands on, so
+				// setting "0" keeps the window on its current screen.
 				for (int i = 0, loopTo = Zaehler; i <= loopTo; i++)
 				{
 					if ((this.Left >= X[i] & this.Left < (X[i] + W[i])))
-						BildschirmAkt = i + 1;
+						BildschirmAkt = i;
 				}
 
 				string strBildschirm = setTing.BildSchirmToOpen;
@@ -354,8 +354,7 @@ namespace SwMakroNest
 				{
 					case "0":
 						{
-							// Falls back to the first screen when the one-based number exceeds the
-							// last index, e.g. BildschirmAkt 2 with two screens (Zaehler 1).
+							// Falls back to the first screen when the index exceeds the last one.
 							if (BildschirmAkt > Zaehler)
 								BildschirmAkt = 0;
 							this.Left = (int)(X[BildschirmAkt] + 20L);
@@ -363,27 +362,27 @@ namespace SwMakroNest
 							break;
 						}
 
-					// Cases "1" to "3" use the number directly as the array index; a missing
-					// screen leaves X and Y at 0, giving position 20,20. Any other setting value
-					// leaves the position unchanged.
+					// Cases "1" to "3" are one-based screen numbers, so the array index is one
+					// less; a missing screen leaves X and Y at 0, giving position 20,20. Any other
+					// setting value leaves the position unchanged.
 					case "1":
+						{
+							this.Left = (int)(X[0] + 20L);
+							this.Top = (int)(Y[0] + 20L);
+							break;
+						}
+
+					case "2":
 						{
 							this.Left = (int)(X[1] + 20L);
 							this.Top = (int)(Y[1] + 20L);
 							break;
 						}
 
-					case "2":
+					case "3":
 						{
 							this.Left = (int)(X[2] + 20L);
 							this.Top = (int)(Y[2] + 20L);
-							break;
-						}
-
-					case "3":
-						{
-							this.Left = (int)(X[3] + 20L);
-							this.Top = (int)(Y[3] + 20L);
 							break;
 						}
 				}
@@ -453,10 +452,9 @@ namespace SwMakroNest
 						ActDocNameExt = StrAnzahl[StrAnzahl.GetUpperBound(0)];
 						// Assumes a six-character extension with a dot in front, such as "SLDPRT":
 						// for "Box.SLDPRT" the extension is "SLDPRT" and the name is "Box". A
-						// document never saved has an empty path, so the Left length becomes -7
-						// and throws, which the catch reports.
+						// document never saved has an empty path, and so an empty name.
 						ActDocExt = Strings.Right(ActDocNameExt, 6);
-						ActDocName = Strings.Left(ActDocNameExt, Strings.Len(ActDocNameExt) - 7);
+						ActDocName = Strings.Left(ActDocNameExt, Math.Max(Strings.Len(ActDocNameExt) - 7, 0));
 						ActDocTyp = IswModel.GetType();
 						lstAct.Items.Clear();
 						lstAct.Items.Add(" ActDocName     = " + ActDocName);

@@ -26,7 +26,10 @@ namespace SwMakroNest
         try
         {
     // Menü ... 
+    // The removed controls are disposed, all but the log list, which is reused below.
+    var Alte = new System.Collections.ArrayList(flpMelroVan.Controls);
     flpMelroVan.Controls.Clear();
+    foreach (Control Alt in Alte) if (Alt != lstMelroVan) Alt.Dispose();
 
             // Flowlayout Panel für Lst und TP ------------------------------------------
             FlowLayoutPanel flpTeil = new FlowLayoutPanel();// A0-A4 OderEinstell. TextBox
@@ -609,7 +612,7 @@ namespace SwMakroNest
             {
                 // Answering No leaves before any table is touched. The deletions below cannot be
                 // undone from here.
-                if (Microsoft.VisualBasic.Interaction.MsgBox("Alle vorhandene Makros löschen und Grundmakros erstellen?", Microsoft.VisualBasic.MsgBoxStyle.YesNo) == Microsoft.VisualBasic.MsgBoxResult.No) return;
+                if (Microsoft.VisualBasic.Interaction.MsgBox("Alle vorhandene Makros löschen und Grundmakros erstellen?", Microsoft.VisualBasic.MsgBoxStyle.YesNo) == Microsoft.VisualBasic.MsgBoxResult.No) { this.Cursor = System.Windows.Forms.Cursors.Default; return; }
 
                 // Alle löschen
                 DeleteFromTable("tblMakroKetteCommandEnum", "-x-", "-x-", ConnString);
@@ -743,12 +746,13 @@ namespace SwMakroNest
 
 
             // The log list is created once and kept in the lstMelroVan field. Later clicks reuse it
-            // instead of making a new one. Its 25 percent height complements the 70 percent of the
-            // settings panel.
+            // instead of making a new one, and add it again when the Clear above removed it. Its 25
+            // percent height complements the 70 percent of the settings panel.
             if (lstMelroVan == null)
+                lstMelroVan = new ListBox();
+            if (lstMelroVan.Parent != flpMelroVan)
             {
                 // Flowlayout List -----------
-                lstMelroVan = new ListBox();
                 flpMelroVan.Controls.Add(lstMelroVan);
                 lstMelroVan.Name = "lstMelroVan";
                 lstMelroVan.Width = flpMelroVan.Width - 16;

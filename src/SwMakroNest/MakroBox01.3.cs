@@ -30,8 +30,11 @@ namespace SwMakroNest
             long lngHMax;
             var cn = new Devart.Data.SQLite.SQLiteConnection(ConnString);
             // Clearing removes the old panels and the old list box. Without this, each call would
-            // stack a new set below the previous one.
+            // stack a new set below the previous one. The old panels with their buttons are
+            // disposed; the list box is reused below.
+            var Alte = new System.Collections.ArrayList(flpMelroVan.Controls);
             flpMelroVan.Controls.Clear();
+            foreach (Control Alt in Alte) if (Alt != lstMelroVan) Alt.Dispose();
             // The tooltips belong to buttons that were just removed, so they are dropped too.
             // Otherwise the ToolTip component would keep references to the disposed buttons.
             ToolTip1.RemoveAll();
@@ -198,13 +201,14 @@ namespace SwMakroNest
                                 withBlock5.AutoScroll = true;
                                 withBlock5.Controls.Clear();
                                 withBlock5.BorderStyle = BorderStyle.FixedSingle;
-                                // Buttons are added only when at least one row was read. The
-                                // button height passed here is the panel height nH.
+                                // Buttons are added only when at least one row was read. Each
+                                // button is one row high, FaktorH * 30, within the 38 * FaktorH
+                                // of its row.
                                 if (i >= 0)
                                 {
                                     int loopTo = checked(sName.GetUpperBound(0));
                                     for (i = 0; i <= loopTo; i++)
-                                        AddNeuMakroKetteFlow(withBlock5, sName[i], sText[i], nL, nH, pnl_White);
+                                        AddNeuMakroKetteFlow(withBlock5, sName[i], sText[i], nL, FaktorH * 30, pnl_White);
                                 }
 
                                 // Pnl3
@@ -251,7 +255,7 @@ namespace SwMakroNest
                                 {
                                     int loopTo1 = checked(sName.GetUpperBound(0));
                                     for (i = 0; i <= loopTo1; i++)
-                                        AddNeuMakroKetteFlow(withBlock8, sName[i], sText[i], nL, nH, pnl_LightGray);
+                                        AddNeuMakroKetteFlow(withBlock8, sName[i], sText[i], nL, FaktorH * 30, pnl_LightGray);
                                 }
 
                                 // Pnl2
@@ -296,7 +300,7 @@ namespace SwMakroNest
                                 {
                                     int loopTo2 = checked(sName.GetUpperBound(0));
                                     for (i = 0; i <= loopTo2; i++)
-                                        AddNeuMakroKetteFlow(withBlock11, sName[i], sText[i], nL, nH, pnl_Yellow);
+                                        AddNeuMakroKetteFlow(withBlock11, sName[i], sText[i], nL, FaktorH * 30, pnl_Yellow);
                                 }
 
                                 // Pnl4
@@ -341,7 +345,7 @@ namespace SwMakroNest
                                 {
                                     int loopTo3 = checked(sName.GetUpperBound(0));
                                     for (i = 0; i <= loopTo3; i++)
-                                        AddNeuMakroKetteFlow(withBlock14, sName[i], sText[i], nL, nH, pnl_LightGray);
+                                        AddNeuMakroKetteFlow(withBlock14, sName[i], sText[i], nL, FaktorH * 30, pnl_LightGray);
                                 }
 
                                 // Pnl5
@@ -386,7 +390,7 @@ namespace SwMakroNest
                                 {
                                     int loopTo4 = checked(sName.GetUpperBound(0));
                                     for (i = 0; i <= loopTo4; i++)
-                                        AddNeuMakroKetteFlow(withBlock17, sName[i], sText[i], nL, nH, pnl_LightGray2);
+                                        AddNeuMakroKetteFlow(withBlock17, sName[i], sText[i], nL, FaktorH * 30, pnl_LightGray2);
                                 }
 
                                 // Pnl6
@@ -431,7 +435,7 @@ namespace SwMakroNest
                                 {
                                     int loopTo5 = checked(sName.GetUpperBound(0));
                                     for (i = 0; i <= loopTo5; i++)
-                                        AddNeuMakroKetteFlow(withBlock20, sName[i], sText[i], nL, nH, pnl_LightGray);
+                                        AddNeuMakroKetteFlow(withBlock20, sName[i], sText[i], nL, FaktorH * 30, pnl_LightGray);
                                 }
 
                                 // Pnl7
@@ -476,7 +480,7 @@ namespace SwMakroNest
                                 {
                                     int loopTo6 = checked(sName.GetUpperBound(0));
                                     for (i = 0; i <= loopTo6; i++)
-                                        AddNeuMakroKetteFlow(withBlock23, sName[i], sText[i], nL, nH, pnl_LightGray);
+                                        AddNeuMakroKetteFlow(withBlock23, sName[i], sText[i], nL, FaktorH * 30, pnl_LightGray);
                                 }
                             }
 
@@ -534,7 +538,7 @@ namespace SwMakroNest
                                 {
                                     int loopTo7 = checked(sName.GetUpperBound(0));
                                     for (i = 0; i <= loopTo7; i++)
-                                        AddNeuMakroKetteFlow(withBlock27, sName[i], sText[i], nL, nH, pnl_White);
+                                        AddNeuMakroKetteFlow(withBlock27, sName[i], sText[i], nL, FaktorH * 30, pnl_White);
                                 }
                             }
 
@@ -590,7 +594,7 @@ namespace SwMakroNest
                                 {
                                     int loopTo8 = checked(sName.GetUpperBound(0));
                                     for (i = 0; i <= loopTo8; i++)
-                                        AddNeuMakroKetteFlow(withBlock31, sName[i], sText[i], nL, nH, pnl_Yellow);
+                                        AddNeuMakroKetteFlow(withBlock31, sName[i], sText[i], nL, FaktorH * 30, pnl_Yellow);
                                 }
                             }
 
@@ -646,7 +650,7 @@ namespace SwMakroNest
                                 {
                                     int loopTo9 = checked(sName.GetUpperBound(0));
                                     for (i = 0; i <= loopTo9; i++)
-                                        AddNeuMakroKetteFlow(withBlock35, sName[i], sText[i], nL, nH, pnl_Yellow);
+                                        AddNeuMakroKetteFlow(withBlock35, sName[i], sText[i], nL, FaktorH * 30, pnl_Yellow);
                                 }
                             }
 
@@ -675,6 +679,7 @@ namespace SwMakroNest
                 // shown to the user and not rethrown.
                 ProjectData.SetProjectError(ex);
                 var EventException = ex;
+                cn.Close();
                 Cursor = Cursors.Default;
                 _ = MessageBox.Show("MakroKetteEin: " + EventException.Message);
                 ProjectData.ClearProjectError();
@@ -752,6 +757,7 @@ namespace SwMakroNest
                         {
                             ProjectData.SetProjectError(ex);
                             var EventException = ex;
+                            withBlock2.Close();
                             _ = MessageBox.Show("MakroKetteEin: " + EventException.Message);
                             ProjectData.ClearProjectError();
                         }

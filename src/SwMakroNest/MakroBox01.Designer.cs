@@ -362,6 +362,7 @@ namespace SwMakroNest
                     lstMelroVan.Items.Add("  **********************   Abgebrochen !!!   *****************************  ");
                     lstMelroVan.Items.Add("");
                     lstMelroVan.SelectedIndex = lstMelroVan.Items.Count - 1;
+                    return;
                 }
                 if (Operators.CompareString(mySave, "True", false) == 0)
                 {

@@ -41,7 +41,7 @@ namespace SolidWorks.Interop.sldworks
     }
 
     /// <summary>
-    /// A document file, one entry a line: NurLesen=Ja, Feature=Name;Typ[;Bohrungstyp;R.G.B],
+    /// A document file, one entry a line: NurLesen=Ja, Gespeichert=Nein, Feature=Name;Typ[;Bohrungstyp;R.G.B],
     /// Blatt=Name, Ansicht=Name;Ja|Nein[;Stückliste] (of the sheet above), AktivesBlatt=Name,
     /// Stückliste=Name[;Ausgewählt]. Lines starting with # are comments.
     /// </summary>
@@ -50,6 +50,7 @@ namespace SolidWorks.Interop.sldworks
         private readonly string pfad;
         private readonly int typ;
         private bool nurLesen;
+        private bool gespeichert = true;
         private readonly List<Feature> features = new List<Feature>();
         private readonly List<Blatt> blaetter = new List<Blatt>();
         internal readonly List<Stueckliste> Stuecklisten = new List<Stueckliste>();
@@ -92,6 +93,9 @@ namespace SolidWorks.Interop.sldworks
                     case "NurLesen":
                         dok.nurLesen = teil[0] == "Ja";
                         break;
+                    case "Gespeichert":
+                        dok.gespeichert = teil[0] != "Nein";
+                        break;
                     case "Feature":
                         var feat = new Feature(teil[0], teil.ElementAtOrDefault(1) ?? "", teil.ElementAtOrDefault(2), teil.ElementAtOrDefault(3));
                         if (dok.features.Count > 0)
@@ -119,7 +123,8 @@ namespace SolidWorks.Interop.sldworks
             return dok;
         }
 
-        public string GetPathName() => pfad;
+        /// <summary>A document never saved has no path.</summary>
+        public string GetPathName() => gespeichert ? pfad : "";
 
         int IModelDoc2.GetType() => typ;
 

@@ -20,6 +20,7 @@ namespace SwMakroNest.Tests
                 f.Menue("TsmEinstellungen", eintrag);
                 var felder = f.Panel.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<TextBox>().ToList();
                 Assert.Equal(boxen, felder.Count);
+                Assert.Same(f.Panel, f.Feld<ListBox>("lstMelroVan").Parent);
                 var wert = felder.Single(t => t.Name == box);
                 Assert.Equal(f.Feld<My.MySettings>("setTing")[einstellung], wert.Text);
                 Assert.False(felder[felder.IndexOf(wert) - 1].Enabled);
@@ -59,9 +60,12 @@ namespace SwMakroNest.Tests
         {
             using (var f = new Fenster())
             {
-                f.Kette("A", "Yes", "No", "No");
+                for (int i = 0; i < 7; i++)
+                    f.Kette("A" + i, "Yes", "No", "No");
                 f.Aufruf("MakroKetteEin", "TsmMakro");
                 var alt = f.Buttons[0][0].Size;
+                // Sechs Buttons je Zeile: beide Zeilen stehen im Panel.
+                Assert.All(f.Buttons[0], b => Assert.True(b.Bottom <= b.Parent.ClientSize.Height));
 
                 f.Menue("TsmGrafikEinstellen", "TsdBreite+");
                 f.Menue("TsmGrafikEinstellen", "TsdHohe+");

@@ -38,13 +38,16 @@ namespace SwMakroNest.Tests
             }
         }
 
-        [Fact]
-        public void Start_MitZeichnung_ZeigtTyp3()
+        [Theory]
+        [InlineData("Zeichnung1.SLDDRW|Blatt=Blatt1", 3, "Zeichnung1     SLDDRW")]
+        // Ein neues, nie gespeichertes Dokument hat keinen Pfad und so keinen Namen.
+        [InlineData("Teil2.SLDPRT|Gespeichert=Nein", 1, "     ")]
+        public void Start_MitDokument_ZeigtTypUndName(string dokument, int typ, string titel)
         {
-            using (var f = new Fenster("Zeichnung1.SLDDRW|Blatt=Blatt1"))
+            using (var f = new Fenster(dokument))
             {
-                Assert.Contains(" ActDocTyp      = 3", f.Log);
-                Assert.EndsWith("Actives Document ist:  Zeichnung1     SLDDRW", f.Form.Text);
+                Assert.Contains(" ActDocTyp      = " + typ, f.Log);
+                Assert.EndsWith("Actives Document ist:  " + titel, f.Form.Text);
             }
         }
 

@@ -164,7 +164,7 @@ namespace SwMakroNest
             int intG;
             int intR;
             int WzdType;
-            string strInTeileb;
+            string strFeatureZeile;
 
             SolidWorks.Interop.sldworks.IFeature swFeat;
             SolidWorks.Interop.sldworks.SelectionMgr swSelMgr = (SolidWorks.Interop.sldworks.SelectionMgr)IswModel.SelectionManager;
@@ -202,12 +202,12 @@ namespace SwMakroNest
                                         Appearance = (System.Array)swFeat.GetMaterialPropertyValues2(1, Config);
                                         if (!Information.IsNothing(Appearance))
                                         {
-                                            strInTeileb = string.Format(strRowFormat, "Feature Name: " + swFeat.Name) + string.Format(strRowFormat, "   WizHole.Type: " + Conversions.ToString(hole.Type));
+                                            strFeatureZeile = string.Format(strRowFormat, "Feature Name: " + swFeat.Name) + string.Format(strRowFormat, "   WizHole.Type: " + Conversions.ToString(hole.Type));
                                             intR = Conversions.ToInteger(Operators.MultiplyObject(Appearance.GetValue(0), 255));
                                             intG = Conversions.ToInteger(Operators.MultiplyObject(Appearance.GetValue(1), 255));
                                             intB = Conversions.ToInteger(Operators.MultiplyObject(Appearance.GetValue(2), 255));
-                                            lstMelroVan.Items.Add("Alt: " + strInTeileb + "        dblR: " + Conversions.ToString(intR) + "   dblG: " + Conversions.ToString(intG) + " dblB:  " + Conversions.ToString(intB));
-                                            lstMelroVan.Items.Add("Soll: " + strInTeileb + "        dblR: " + Conversions.ToString(dblR) + "   dblG: " + Conversions.ToString(dblG) + " dblB:  " + Conversions.ToString(dblB));
+                                            lstMelroVan.Items.Add("Alt: " + strFeatureZeile + "        dblR: " + Conversions.ToString(intR) + "   dblG: " + Conversions.ToString(intG) + " dblB:  " + Conversions.ToString(intB));
+                                            lstMelroVan.Items.Add("Soll: " + strFeatureZeile + "        dblR: " + Conversions.ToString(dblR) + "   dblG: " + Conversions.ToString(dblG) + " dblB:  " + Conversions.ToString(dblB));
                                             Appearance.SetValue(dblR / 255d, 0);
                                             Appearance.SetValue(dblG / 255d, 1);
                                             Appearance.SetValue(dblB / 255d, 2);
@@ -222,7 +222,7 @@ namespace SwMakroNest
                                                 intR = Conversions.ToInteger(Operators.MultiplyObject(Appearance.GetValue(0), 255));
                                                 intG = Conversions.ToInteger(Operators.MultiplyObject(Appearance.GetValue(1), 255));
                                                 intB = Conversions.ToInteger(Operators.MultiplyObject(Appearance.GetValue(2), 255));
-                                                lstMelroVan.Items.Add("Neu: " + strInTeileb + "        dblR: " + Conversions.ToString(intR) + "   dblG: " + Conversions.ToString(intG) + " dblB:  " + Conversions.ToString(intB));
+                                                lstMelroVan.Items.Add("Neu: " + strFeatureZeile + "        dblR: " + Conversions.ToString(intR) + "   dblG: " + Conversions.ToString(intG) + " dblB:  " + Conversions.ToString(intB));
                                                 lstMelroVan.Items.Add("...............");
                                                 lstMelroVan.SelectedIndex = lstMelroVan.Items.Count - 1;
                                             }
@@ -268,7 +268,7 @@ namespace SwMakroNest
             int intG;
             int intR;
             int WzdType;
-            string strInTeileb;
+            string strFeatureZeile;
 
             SolidWorks.Interop.sldworks.IFeature swFeat;
             SolidWorks.Interop.sldworks.SelectionMgr swSelMgr = (SolidWorks.Interop.sldworks.SelectionMgr)IswModel.SelectionManager;
@@ -296,12 +296,12 @@ namespace SwMakroNest
                             Appearance = (System.Array)swFeat.GetMaterialPropertyValues2(1, Config);
                             if (!Information.IsNothing(Appearance))
                             {
-                                strInTeileb = string.Format(strRowFormat, "Feature Name: " + swFeat.Name) + string.Format(strRowFormat, "   WizHole.Type: " + Conversions.ToString(hole.Type));
+                                strFeatureZeile = string.Format(strRowFormat, "Feature Name: " + swFeat.Name) + string.Format(strRowFormat, "   WizHole.Type: " + Conversions.ToString(hole.Type));
                                 intR = Conversions.ToInteger(Operators.MultiplyObject(Appearance.GetValue(0), 255));
                                 intG = Conversions.ToInteger(Operators.MultiplyObject(Appearance.GetValue(1), 255));
                                 intB = Conversions.ToInteger(Operators.MultiplyObject(Appearance.GetValue(2), 255));
-                                lstMelroVan.Items.Add("Alt: " + strInTeileb + "        dblR: " + Conversions.ToString(intR) + "   dblG: " + Conversions.ToString(intG) + " dblB:  " + Conversions.ToString(intB));
-                                lstMelroVan.Items.Add("Soll: " + strInTeileb + "        dblR: " + Conversions.ToString(dblR) + "   dblG: " + Conversions.ToString(dblG) + " dblB:  " + Conversions.ToString(dblB));
+                                lstMelroVan.Items.Add("Alt: " + strFeatureZeile + "        dblR: " + Conversions.ToString(intR) + "   dblG: " + Conversions.ToString(intG) + " dblB:  " + Conversions.ToString(intB));
+                                lstMelroVan.Items.Add("Soll: " + strFeatureZeile + "        dblR: " + Conversions.ToString(dblR) + "   dblG: " + Conversions.ToString(dblG) + " dblB:  " + Conversions.ToString(dblB));
                                 swFeat.RemoveMaterialProperty2(1, Config);
                                 Appearance = (System.Array)swFeat.GetMaterialPropertyValues2(1, Config);
                                 if (!Information.IsNothing(Appearance))
@@ -309,7 +309,7 @@ namespace SwMakroNest
                                     intR = Conversions.ToInteger(Operators.MultiplyObject(Appearance.GetValue(0), 255));
                                     intG = Conversions.ToInteger(Operators.MultiplyObject(Appearance.GetValue(1), 255));
                                     intB = Conversions.ToInteger(Operators.MultiplyObject(Appearance.GetValue(2), 255));
-                                    lstMelroVan.Items.Add("Neu: " + strInTeileb + "        dblR: " + Conversions.ToString(intR) + "   dblG: " + Conversions.ToString(intG) + " dblB:  " + Conversions.ToString(intB));
+                                    lstMelroVan.Items.Add("Neu: " + strFeatureZeile + "        dblR: " + Conversions.ToString(intR) + "   dblG: " + Conversions.ToString(intG) + " dblB:  " + Conversions.ToString(intB));
                                     lstMelroVan.Items.Add("...............");
                                     lstMelroVan.SelectedIndex = lstMelroVan.Items.Count - 1;
                                 }

@@ -123,7 +123,7 @@ namespace SwMakroNest
                 // double quotes with embedded quotes doubled, so the text can only name a column
                 // and cannot extend the statement. A null setting is treated as an empty string
                 // here.
-                var r = "\"" + (setTing.MakroSort ?? "").Replace("\"", "\"\"") + "\"";
+                var strSortSpalte = "\"" + (setTing.MakroSort ?? "").Replace("\"", "\"\"") + "\"";
                 // Each query reuses these two arrays and resizes them to exactly the rows read.
                 // When a query returns no rows, i stays -1 and the arrays are not read for that
                 // panel.
@@ -148,7 +148,7 @@ namespace SwMakroNest
                             }
 
                             {
-                                string sSql = "Select * FROM tblMakroKette WHERE SldPrt = 'Yes' AND SldAsm = 'No' AND SldDrw = 'No' ORDER By " + r + " ASC;";
+                                string sSql = "Select * FROM tblMakroKette WHERE SldPrt = 'Yes' AND SldAsm = 'No' AND SldDrw = 'No' ORDER By " + strSortSpalte + " ASC;";
                                 cn.Open();
                                 var cmd = cn.CreateCommand();
                                 cmd.CommandText = sSql;
@@ -188,19 +188,19 @@ namespace SwMakroNest
                                 // The 8 extra pixels account for the panel's margin in the outer
                                 // flow layout.
                                 lngHMax = checked(lngHMax - (nH + 8L));
-                                var withBlock5 = new FlowLayoutPanel();
+                                var flpTeile = new FlowLayoutPanel();
                                 // The panel is added to the container before it is sized. The
                                 // order of Add calls fixes the top-to-bottom order of the groups.
-                                flpMelroVan.Controls.Add(withBlock5);
-                                withBlock5.Name = "FlpTeil";
-                                withBlock5.Width = checked((int)L);
-                                withBlock5.Height = checked((int)nH);
-                                withBlock5.BackColor = SysCol;
+                                flpMelroVan.Controls.Add(flpTeile);
+                                flpTeile.Name = "FlpTeil";
+                                flpTeile.Width = checked((int)L);
+                                flpTeile.Height = checked((int)nH);
+                                flpTeile.BackColor = SysCol;
                                 // AutoScroll lets a panel still show all its buttons when they do
                                 // not fit the computed height.
-                                withBlock5.AutoScroll = true;
-                                withBlock5.Controls.Clear();
-                                withBlock5.BorderStyle = BorderStyle.FixedSingle;
+                                flpTeile.AutoScroll = true;
+                                flpTeile.Controls.Clear();
+                                flpTeile.BorderStyle = BorderStyle.FixedSingle;
                                 // Buttons are added only when at least one row was read. Each
                                 // button is one row high, FaktorH * 30, within the 38 * FaktorH
                                 // of its row.
@@ -208,11 +208,11 @@ namespace SwMakroNest
                                 {
                                     int loopTo = checked(sName.GetUpperBound(0));
                                     for (i = 0; i <= loopTo; i++)
-                                        AddNeuMakroKetteFlow(withBlock5, sName[i], sText[i], nL, FaktorH * 30, pnl_White);
+                                        AddNeuMakroKetteFlow(flpTeile, sName[i], sText[i], nL, FaktorH * 30, pnl_White);
                                 }
 
                                 // Pnl3
-                                sSql = "Select * FROM tblMakroKette WHERE SldPrt = 'Yes' AND SldAsm = 'Yes' AND SldDrw = 'No' ORDER By " + r + " ASC;";
+                                sSql = "Select * FROM tblMakroKette WHERE SldPrt = 'Yes' AND SldAsm = 'Yes' AND SldDrw = 'No' ORDER By " + strSortSpalte + " ASC;";
                                 cn.Open();
                                 cmd = cn.CreateCommand();
                                 cmd.CommandText = sSql;
@@ -242,24 +242,24 @@ namespace SwMakroNest
                                     cn.Close();
                                 nH = checked((long)System.Math.Round(38 * FaktorH * (Conversion.Int(i / (double)FaktorB) + 1.0d)));
                                 lngHMax = checked(lngHMax - (nH + 8L));
-                                var withBlock8 = new FlowLayoutPanel();
-                                flpMelroVan.Controls.Add(withBlock8);
-                                withBlock8.Name = "FlpTeilBg";
-                                withBlock8.Width = checked((int)L);
-                                withBlock8.Height = checked((int)nH);
-                                withBlock8.BackColor = SysCol;
-                                withBlock8.AutoScroll = true;
-                                withBlock8.Controls.Clear();
-                                withBlock8.BorderStyle = BorderStyle.FixedSingle;
+                                var flpTeileBg = new FlowLayoutPanel();
+                                flpMelroVan.Controls.Add(flpTeileBg);
+                                flpTeileBg.Name = "FlpTeilBg";
+                                flpTeileBg.Width = checked((int)L);
+                                flpTeileBg.Height = checked((int)nH);
+                                flpTeileBg.BackColor = SysCol;
+                                flpTeileBg.AutoScroll = true;
+                                flpTeileBg.Controls.Clear();
+                                flpTeileBg.BorderStyle = BorderStyle.FixedSingle;
                                 if (i >= 0)
                                 {
                                     int loopTo1 = checked(sName.GetUpperBound(0));
                                     for (i = 0; i <= loopTo1; i++)
-                                        AddNeuMakroKetteFlow(withBlock8, sName[i], sText[i], nL, FaktorH * 30, pnl_LightGray);
+                                        AddNeuMakroKetteFlow(flpTeileBg, sName[i], sText[i], nL, FaktorH * 30, pnl_LightGray);
                                 }
 
                                 // Pnl2
-                                sSql = "Select * FROM tblMakroKette WHERE SldPrt = 'No' AND SldAsm = 'Yes' AND SldDrw = 'No' ORDER By " + r + " ASC;";
+                                sSql = "Select * FROM tblMakroKette WHERE SldPrt = 'No' AND SldAsm = 'Yes' AND SldDrw = 'No' ORDER By " + strSortSpalte + " ASC;";
                                 cn.Open();
                                 cmd = cn.CreateCommand();
                                 cmd.CommandText = sSql;
@@ -287,24 +287,24 @@ namespace SwMakroNest
                                     cn.Close();
                                 nH = checked((long)System.Math.Round(38 * FaktorH * (Conversion.Int(i / (double)FaktorB) + 1.0d)));
                                 lngHMax = checked(lngHMax - (nH + 8L));
-                                var withBlock11 = new FlowLayoutPanel();
-                                flpMelroVan.Controls.Add(withBlock11);
-                                withBlock11.Name = "FlpBg";
-                                withBlock11.Width = checked((int)L);
-                                withBlock11.Height = checked((int)nH);
-                                withBlock11.BackColor = SysCol;
-                                withBlock11.AutoScroll = true;
-                                withBlock11.Controls.Clear();
-                                withBlock11.BorderStyle = BorderStyle.FixedSingle;
+                                var flpBg = new FlowLayoutPanel();
+                                flpMelroVan.Controls.Add(flpBg);
+                                flpBg.Name = "FlpBg";
+                                flpBg.Width = checked((int)L);
+                                flpBg.Height = checked((int)nH);
+                                flpBg.BackColor = SysCol;
+                                flpBg.AutoScroll = true;
+                                flpBg.Controls.Clear();
+                                flpBg.BorderStyle = BorderStyle.FixedSingle;
                                 if (i >= 0)
                                 {
                                     int loopTo2 = checked(sName.GetUpperBound(0));
                                     for (i = 0; i <= loopTo2; i++)
-                                        AddNeuMakroKetteFlow(withBlock11, sName[i], sText[i], nL, FaktorH * 30, pnl_Yellow);
+                                        AddNeuMakroKetteFlow(flpBg, sName[i], sText[i], nL, FaktorH * 30, pnl_Yellow);
                                 }
 
                                 // Pnl4
-                                sSql = "Select * FROM tblMakroKette WHERE SldPrt = 'No' AND SldAsm = 'Yes' AND SldDrw = 'Yes' ORDER By " + r + " ASC;";
+                                sSql = "Select * FROM tblMakroKette WHERE SldPrt = 'No' AND SldAsm = 'Yes' AND SldDrw = 'Yes' ORDER By " + strSortSpalte + " ASC;";
                                 cn.Open();
                                 cmd = cn.CreateCommand();
                                 cmd.CommandText = sSql;
@@ -332,24 +332,24 @@ namespace SwMakroNest
                                     cn.Close();
                                 nH = checked((long)System.Math.Round(38 * FaktorH * (Conversion.Int(i / (double)FaktorB) + 1.0d)));
                                 lngHMax = checked(lngHMax - (nH + 8L));
-                                var withBlock14 = new FlowLayoutPanel();
-                                flpMelroVan.Controls.Add(withBlock14);
-                                withBlock14.Name = "FlpBgZei";
-                                withBlock14.Width = checked((int)L);
-                                withBlock14.Height = checked((int)nH);
-                                withBlock14.BackColor = SysCol;
-                                withBlock14.AutoScroll = true;
-                                withBlock14.Controls.Clear();
-                                withBlock14.BorderStyle = BorderStyle.FixedSingle;
+                                var flpBgZei = new FlowLayoutPanel();
+                                flpMelroVan.Controls.Add(flpBgZei);
+                                flpBgZei.Name = "FlpBgZei";
+                                flpBgZei.Width = checked((int)L);
+                                flpBgZei.Height = checked((int)nH);
+                                flpBgZei.BackColor = SysCol;
+                                flpBgZei.AutoScroll = true;
+                                flpBgZei.Controls.Clear();
+                                flpBgZei.BorderStyle = BorderStyle.FixedSingle;
                                 if (i >= 0)
                                 {
                                     int loopTo3 = checked(sName.GetUpperBound(0));
                                     for (i = 0; i <= loopTo3; i++)
-                                        AddNeuMakroKetteFlow(withBlock14, sName[i], sText[i], nL, FaktorH * 30, pnl_LightGray);
+                                        AddNeuMakroKetteFlow(flpBgZei, sName[i], sText[i], nL, FaktorH * 30, pnl_LightGray);
                                 }
 
                                 // Pnl5
-                                sSql = "Select * FROM tblMakroKette WHERE SldPrt = 'No' AND SldAsm = 'No' AND SldDrw = 'Yes' ORDER By " + r + " ASC;";
+                                sSql = "Select * FROM tblMakroKette WHERE SldPrt = 'No' AND SldAsm = 'No' AND SldDrw = 'Yes' ORDER By " + strSortSpalte + " ASC;";
                                 cn.Open();
                                 cmd = cn.CreateCommand();
                                 cmd.CommandText = sSql;
@@ -377,24 +377,24 @@ namespace SwMakroNest
                                     cn.Close();
                                 nH = checked((long)System.Math.Round(38 * FaktorH * (Conversion.Int(i / (double)FaktorB) + 1.0d)));
                                 lngHMax = checked(lngHMax - (nH + 8L));
-                                var withBlock17 = new FlowLayoutPanel();
-                                flpMelroVan.Controls.Add(withBlock17);
-                                withBlock17.Name = "FlpZei";
-                                withBlock17.Width = checked((int)L);
-                                withBlock17.Height = checked((int)nH);
-                                withBlock17.BackColor = SysCol;
-                                withBlock17.AutoScroll = true;
-                                withBlock17.Controls.Clear();
-                                withBlock17.BorderStyle = BorderStyle.FixedSingle;
+                                var flpZei = new FlowLayoutPanel();
+                                flpMelroVan.Controls.Add(flpZei);
+                                flpZei.Name = "FlpZei";
+                                flpZei.Width = checked((int)L);
+                                flpZei.Height = checked((int)nH);
+                                flpZei.BackColor = SysCol;
+                                flpZei.AutoScroll = true;
+                                flpZei.Controls.Clear();
+                                flpZei.BorderStyle = BorderStyle.FixedSingle;
                                 if (i >= 0)
                                 {
                                     int loopTo4 = checked(sName.GetUpperBound(0));
                                     for (i = 0; i <= loopTo4; i++)
-                                        AddNeuMakroKetteFlow(withBlock17, sName[i], sText[i], nL, FaktorH * 30, pnl_LightGray2);
+                                        AddNeuMakroKetteFlow(flpZei, sName[i], sText[i], nL, FaktorH * 30, pnl_LightGray2);
                                 }
 
                                 // Pnl6
-                                sSql = "Select * FROM tblMakroKette WHERE SldPrt = 'Yes' AND SldAsm = 'No' AND SldDrw = 'Yes' ORDER By " + r + " ASC;";
+                                sSql = "Select * FROM tblMakroKette WHERE SldPrt = 'Yes' AND SldAsm = 'No' AND SldDrw = 'Yes' ORDER By " + strSortSpalte + " ASC;";
                                 cn.Open();
                                 cmd = cn.CreateCommand();
                                 cmd.CommandText = sSql;
@@ -422,24 +422,24 @@ namespace SwMakroNest
                                     cn.Close();
                                 nH = checked((long)System.Math.Round(38 * FaktorH * (Conversion.Int(i / (double)FaktorB) + 1.0d)));
                                 lngHMax = checked(lngHMax - (nH + 8L));
-                                var withBlock20 = new FlowLayoutPanel();
-                                flpMelroVan.Controls.Add(withBlock20);
-                                withBlock20.Name = "FlpZeiTeil";
-                                withBlock20.Width = checked((int)L);
-                                withBlock20.Height = checked((int)nH);
-                                withBlock20.BackColor = SysCol;
-                                withBlock20.AutoScroll = true;
-                                withBlock20.Controls.Clear();
-                                withBlock20.BorderStyle = BorderStyle.FixedSingle;
+                                var flpTeileZei = new FlowLayoutPanel();
+                                flpMelroVan.Controls.Add(flpTeileZei);
+                                flpTeileZei.Name = "FlpZeiTeil";
+                                flpTeileZei.Width = checked((int)L);
+                                flpTeileZei.Height = checked((int)nH);
+                                flpTeileZei.BackColor = SysCol;
+                                flpTeileZei.AutoScroll = true;
+                                flpTeileZei.Controls.Clear();
+                                flpTeileZei.BorderStyle = BorderStyle.FixedSingle;
                                 if (i >= 0)
                                 {
                                     int loopTo5 = checked(sName.GetUpperBound(0));
                                     for (i = 0; i <= loopTo5; i++)
-                                        AddNeuMakroKetteFlow(withBlock20, sName[i], sText[i], nL, FaktorH * 30, pnl_LightGray);
+                                        AddNeuMakroKetteFlow(flpTeileZei, sName[i], sText[i], nL, FaktorH * 30, pnl_LightGray);
                                 }
 
                                 // Pnl7
-                                sSql = "Select * FROM tblMakroKette WHERE SldPrt = 'Yes' AND SldAsm = 'Yes' AND SldDrw = 'Yes' ORDER By " + r + " ASC;";
+                                sSql = "Select * FROM tblMakroKette WHERE SldPrt = 'Yes' AND SldAsm = 'Yes' AND SldDrw = 'Yes' ORDER By " + strSortSpalte + " ASC;";
                                 cn.Open();
                                 cmd = cn.CreateCommand();
                                 cmd.CommandText = sSql;
@@ -467,20 +467,20 @@ namespace SwMakroNest
                                     cn.Close();
                                 nH = checked((long)System.Math.Round(38 * FaktorH * (Conversion.Int(i / (double)FaktorB) + 1.0d)));
                                 lngHMax = checked(lngHMax - (nH + 8L));
-                                var withBlock23 = new FlowLayoutPanel();
-                                flpMelroVan.Controls.Add(withBlock23);
-                                withBlock23.Name = "FlpZeiTeil";
-                                withBlock23.Width = checked((int)L);
-                                withBlock23.Height = checked((int)nH);
-                                withBlock23.BackColor = SysCol;
-                                withBlock23.AutoScroll = true;
-                                withBlock23.Controls.Clear();
-                                withBlock23.BorderStyle = BorderStyle.FixedSingle;
+                                var flpAlle = new FlowLayoutPanel();
+                                flpMelroVan.Controls.Add(flpAlle);
+                                flpAlle.Name = "FlpZeiTeil";
+                                flpAlle.Width = checked((int)L);
+                                flpAlle.Height = checked((int)nH);
+                                flpAlle.BackColor = SysCol;
+                                flpAlle.AutoScroll = true;
+                                flpAlle.Controls.Clear();
+                                flpAlle.BorderStyle = BorderStyle.FixedSingle;
                                 if (i >= 0)
                                 {
                                     int loopTo6 = checked(sName.GetUpperBound(0));
                                     for (i = 0; i <= loopTo6; i++)
-                                        AddNeuMakroKetteFlow(withBlock23, sName[i], sText[i], nL, FaktorH * 30, pnl_LightGray);
+                                        AddNeuMakroKetteFlow(flpAlle, sName[i], sText[i], nL, FaktorH * 30, pnl_LightGray);
                                 }
                             }
 
@@ -497,7 +497,7 @@ namespace SwMakroNest
                             }
 
                             {
-                                string sSql = "Select * FROM tblMakroKette WHERE SldPrt = 'Yes' ORDER By " + r + " ASC;";
+                                string sSql = "Select * FROM tblMakroKette WHERE SldPrt = 'Yes' ORDER By " + strSortSpalte + " ASC;";
                                 cn.Open();
                                 var cmd = cn.CreateCommand();
                                 cmd.CommandText = sSql;
@@ -525,20 +525,20 @@ namespace SwMakroNest
                                     cn.Close();
                                 nH = checked((long)System.Math.Round(38 * FaktorH * (Conversion.Int(i / (double)FaktorB) + 1.0d)));
                                 lngHMax = checked(lngHMax - (nH + 8L));
-                                var withBlock27 = new FlowLayoutPanel();
-                                flpMelroVan.Controls.Add(withBlock27);
-                                withBlock27.Name = "FlpTeil";
-                                withBlock27.Width = checked((int)L);
-                                withBlock27.Height = checked((int)nH);
-                                withBlock27.BackColor = SysCol;
-                                withBlock27.AutoScroll = true;
-                                withBlock27.Controls.Clear();
-                                withBlock27.BorderStyle = BorderStyle.FixedSingle;
+                                var flpTeile = new FlowLayoutPanel();
+                                flpMelroVan.Controls.Add(flpTeile);
+                                flpTeile.Name = "FlpTeil";
+                                flpTeile.Width = checked((int)L);
+                                flpTeile.Height = checked((int)nH);
+                                flpTeile.BackColor = SysCol;
+                                flpTeile.AutoScroll = true;
+                                flpTeile.Controls.Clear();
+                                flpTeile.BorderStyle = BorderStyle.FixedSingle;
                                 if (i >= 0)
                                 {
                                     int loopTo7 = checked(sName.GetUpperBound(0));
                                     for (i = 0; i <= loopTo7; i++)
-                                        AddNeuMakroKetteFlow(withBlock27, sName[i], sText[i], nL, FaktorH * 30, pnl_White);
+                                        AddNeuMakroKetteFlow(flpTeile, sName[i], sText[i], nL, FaktorH * 30, pnl_White);
                                 }
                             }
 
@@ -553,7 +553,7 @@ namespace SwMakroNest
                             }
 
                             {
-                                string sSql = "Select * FROM tblMakroKette WHERE SldAsm = 'Yes' ORDER By " + r + " ASC;";
+                                string sSql = "Select * FROM tblMakroKette WHERE SldAsm = 'Yes' ORDER By " + strSortSpalte + " ASC;";
                                 cn.Open();
                                 var cmd = cn.CreateCommand();
                                 cmd.CommandText = sSql;
@@ -581,20 +581,20 @@ namespace SwMakroNest
                                     cn.Close();
                                 nH = checked((long)System.Math.Round(38 * FaktorH * (Conversion.Int(i / (double)FaktorB) + 1.0d)));
                                 lngHMax = checked(lngHMax - (nH + 8L));
-                                var withBlock31 = new FlowLayoutPanel();
-                                flpMelroVan.Controls.Add(withBlock31);
-                                withBlock31.Name = "FlpBg";
-                                withBlock31.Width = checked((int)L);
-                                withBlock31.Height = checked((int)nH);
-                                withBlock31.BackColor = SysCol;
-                                withBlock31.AutoScroll = true;
-                                withBlock31.Controls.Clear();
-                                withBlock31.BorderStyle = BorderStyle.FixedSingle;
+                                var flpBg = new FlowLayoutPanel();
+                                flpMelroVan.Controls.Add(flpBg);
+                                flpBg.Name = "FlpBg";
+                                flpBg.Width = checked((int)L);
+                                flpBg.Height = checked((int)nH);
+                                flpBg.BackColor = SysCol;
+                                flpBg.AutoScroll = true;
+                                flpBg.Controls.Clear();
+                                flpBg.BorderStyle = BorderStyle.FixedSingle;
                                 if (i >= 0)
                                 {
                                     int loopTo8 = checked(sName.GetUpperBound(0));
                                     for (i = 0; i <= loopTo8; i++)
-                                        AddNeuMakroKetteFlow(withBlock31, sName[i], sText[i], nL, FaktorH * 30, pnl_Yellow);
+                                        AddNeuMakroKetteFlow(flpBg, sName[i], sText[i], nL, FaktorH * 30, pnl_Yellow);
                                 }
                             }
 
@@ -609,7 +609,7 @@ namespace SwMakroNest
                             }
 
                             {
-                                string sSql = "Select * FROM tblMakroKette WHERE SldDrw = 'Yes' ORDER By " + r + " ASC;";
+                                string sSql = "Select * FROM tblMakroKette WHERE SldDrw = 'Yes' ORDER By " + strSortSpalte + " ASC;";
                                 cn.Open();
                                 var cmd = cn.CreateCommand();
                                 cmd.CommandText = sSql;
@@ -637,20 +637,20 @@ namespace SwMakroNest
                                     cn.Close();
                                 nH = checked((long)System.Math.Round(38 * FaktorH * (Conversion.Int(i / (double)FaktorB) + 1.0d)));
                                 lngHMax = checked(lngHMax - (nH + 8L));
-                                var withBlock35 = new FlowLayoutPanel();
-                                flpMelroVan.Controls.Add(withBlock35);
-                                withBlock35.Name = "FlpZei";
-                                withBlock35.Width = checked((int)L);
-                                withBlock35.Height = checked((int)nH);
-                                withBlock35.BackColor = SysCol;
-                                withBlock35.AutoScroll = true;
-                                withBlock35.Controls.Clear();
-                                withBlock35.BorderStyle = BorderStyle.FixedSingle;
+                                var flpZei = new FlowLayoutPanel();
+                                flpMelroVan.Controls.Add(flpZei);
+                                flpZei.Name = "FlpZei";
+                                flpZei.Width = checked((int)L);
+                                flpZei.Height = checked((int)nH);
+                                flpZei.BackColor = SysCol;
+                                flpZei.AutoScroll = true;
+                                flpZei.Controls.Clear();
+                                flpZei.BorderStyle = BorderStyle.FixedSingle;
                                 if (i >= 0)
                                 {
                                     int loopTo9 = checked(sName.GetUpperBound(0));
                                     for (i = 0; i <= loopTo9; i++)
-                                        AddNeuMakroKetteFlow(withBlock35, sName[i], sText[i], nL, FaktorH * 30, pnl_Yellow);
+                                        AddNeuMakroKetteFlow(flpZei, sName[i], sText[i], nL, FaktorH * 30, pnl_Yellow);
                                 }
                             }
 
@@ -710,9 +710,9 @@ namespace SwMakroNest
                     {
                         // Each button opens its own connection, so a group with many buttons makes
                         // one database round trip per button.
-                        var withBlock2 = new Devart.Data.SQLite.SQLiteConnection(ConnString);
-                        withBlock2.Open();
-                        var cmd = withBlock2.CreateCommand();
+                        var cnBefehle = new Devart.Data.SQLite.SQLiteConnection(ConnString);
+                        cnBefehle.Open();
+                        var cmd = cnBefehle.CreateCommand();
                         // The name is passed as a parameter with a trailing % for a prefix match.
                         // A name that itself contains % or _ is treated as a LIKE wildcard.
                         cmd.CommandText = "SELECT * FROM tblMakroKetteCommandEnum WHERE MaccComm LIKE :MaccComm ORDER By ID;";
@@ -749,15 +749,15 @@ namespace SwMakroNest
                             }
 
                             dr.Close();
-                            withBlock2.Close();
-                            if (withBlock2 is object && withBlock2.State == System.Data.ConnectionState.Open)
-                                withBlock2.Close();
+                            cnBefehle.Close();
+                            if (cnBefehle is object && cnBefehle.State == System.Data.ConnectionState.Open)
+                                cnBefehle.Close();
                         }
                         catch (Exception ex)
                         {
                             ProjectData.SetProjectError(ex);
                             var EventException = ex;
-                            withBlock2.Close();
+                            cnBefehle.Close();
                             _ = MessageBox.Show("MakroKetteEin: " + EventException.Message);
                             ProjectData.ClearProjectError();
                         }

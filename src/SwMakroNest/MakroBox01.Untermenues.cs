@@ -16,7 +16,7 @@ namespace SwMakroNest
         /// branch unreachable. An unmatched name falls through to the empty else and only builds
         /// the empty panel.
         /// </summary>
-        private void Menu_DropDownItemmClicked(object sender, ToolStripItemClickedEventArgs e)
+        private void Menu_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             // The wait cursor is reset at the end of the try and again in the catch, so every
             // exception path leaves the form with the default cursor.
@@ -97,11 +97,11 @@ namespace SwMakroNest
 
                 // BlattVorlage A2
                 TextBox txtA2;
-                TextBox txtLbLA2 = FunAddTextBox(flpGruppeGenerate, "txtLblA2",
+                TextBox txtLblA2 = FunAddTextBox(flpGruppeGenerate, "txtLblA2",
                   "Blatt Vorlage A2:",
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
-                txtLbLA2.Enabled = false;
+                txtLblA2.Enabled = false;
 
                 txtA2 = FunAddTextBox(flpGruppeGenerate, "txtA2", setTing.VorlageA2,
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
@@ -321,132 +321,131 @@ namespace SwMakroNest
             {
                 // -------------- EigTblB  Obj
                 // -------------- EigTblB_0
-                TextBox txtEigTblB_0;
-                // Table B mirrors table A with ten entries; only the local variable prefix differs
-                // (txt instead of txb).
+                TextBox txbEigTblB_0;
+                // Table B mirrors table A with ten entries.
                 TextBox txtEigB0 = FunAddTextBox(flpGruppeGenerate, "txtEigB0", "EigTblB_0",
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigB0.Enabled = false;
 
-                txtEigTblB_0 = FunAddTextBox(flpGruppeGenerate, "EigTblB_0", setTing.EigTblB_0,
+                txbEigTblB_0 = FunAddTextBox(flpGruppeGenerate, "EigTblB_0", setTing.EigTblB_0,
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
-                txtEigTblB_0.ReadOnly = false;
+                txbEigTblB_0.ReadOnly = false;
 
                 // -------------- EigTblB_1 
-                TextBox txtEigTblB_1;
+                TextBox txbEigTblB_1;
                 TextBox txtEigB1 = FunAddTextBox(flpGruppeGenerate, "txtEigB1", "EigTblB_1",
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigB1.Enabled = false;
 
-                txtEigTblB_1 = FunAddTextBox(flpGruppeGenerate, "EigTblB_1", setTing.EigTblB_1,
+                txbEigTblB_1 = FunAddTextBox(flpGruppeGenerate, "EigTblB_1", setTing.EigTblB_1,
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
-                txtEigTblB_1.ReadOnly = false;
+                txbEigTblB_1.ReadOnly = false;
 
                 // -------------- EigTblB_2
-                TextBox txtEigTblB_2;
+                TextBox txbEigTblB_2;
                 TextBox txtEigB2 = FunAddTextBox(flpGruppeGenerate, "txtEigB2", "EigTblB_2",
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigB2.Enabled = false;
 
-                txtEigTblB_2 = FunAddTextBox(flpGruppeGenerate, "EigTblB_2", setTing.EigTblB_2,
+                txbEigTblB_2 = FunAddTextBox(flpGruppeGenerate, "EigTblB_2", setTing.EigTblB_2,
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
-                txtEigTblB_2.ReadOnly = false;
+                txbEigTblB_2.ReadOnly = false;
 
                 // -------------- EigTblB_3
-                TextBox txtEigTblB_3;
+                TextBox txbEigTblB_3;
                 TextBox txtEigB3 = FunAddTextBox(flpGruppeGenerate, "txtEigB3", "EigTblB_3",
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigB3.Enabled = false;
 
-                txtEigTblB_3 = FunAddTextBox(flpGruppeGenerate, "EigTblB_3", setTing.EigTblB_3,
+                txbEigTblB_3 = FunAddTextBox(flpGruppeGenerate, "EigTblB_3", setTing.EigTblB_3,
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
-                txtEigTblB_3.ReadOnly = false;
+                txbEigTblB_3.ReadOnly = false;
 
 
                 // -------------- EigTblB_4
-                TextBox txtEigTblB_4;
+                TextBox txbEigTblB_4;
                 TextBox txtEigB4 = FunAddTextBox(flpGruppeGenerate, "txtEigB4", "EigTblB_4",
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigB4.Enabled = false;
 
-                txtEigTblB_4 = FunAddTextBox(flpGruppeGenerate, "EigTblB_4", setTing.EigTblB_4,
+                txbEigTblB_4 = FunAddTextBox(flpGruppeGenerate, "EigTblB_4", setTing.EigTblB_4,
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
-                txtEigTblB_4.ReadOnly = false;
+                txbEigTblB_4.ReadOnly = false;
 
 
                 // -------------- EigTblB_5
-                TextBox txtEigTblB_5;
+                TextBox txbEigTblB_5;
                 TextBox txtEigB5 = FunAddTextBox(flpGruppeGenerate, "txtEigB5", "EigTblB_5",
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigB5.Enabled = false;
 
-                txtEigTblB_5 = FunAddTextBox(flpGruppeGenerate, "EigTblB_5", setTing.EigTblB_5,
+                txbEigTblB_5 = FunAddTextBox(flpGruppeGenerate, "EigTblB_5", setTing.EigTblB_5,
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
-                txtEigTblB_5.ReadOnly = false;
+                txbEigTblB_5.ReadOnly = false;
 
 
                 // -------------- EigTblB_6
-                TextBox txtEigTblB_6;
+                TextBox txbEigTblB_6;
                 TextBox txtEigB6 = FunAddTextBox(flpGruppeGenerate, "txtEigB6", "EigTblB_6",
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigB6.Enabled = false;
 
-                txtEigTblB_6 = FunAddTextBox(flpGruppeGenerate, "EigTblB_6", setTing.EigTblB_6,
+                txbEigTblB_6 = FunAddTextBox(flpGruppeGenerate, "EigTblB_6", setTing.EigTblB_6,
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
-                txtEigTblB_6.ReadOnly = false;
+                txbEigTblB_6.ReadOnly = false;
 
 
                 // -------------- EigTblB_7
-                TextBox txtEigTblB_7;
+                TextBox txbEigTblB_7;
                 TextBox txtEigB7 = FunAddTextBox(flpGruppeGenerate, "txtEigB7", "EigTblB_7",
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigB7.Enabled = false;
 
-                txtEigTblB_7 = FunAddTextBox(flpGruppeGenerate, "EigTblB_7", setTing.EigTblB_7,
+                txbEigTblB_7 = FunAddTextBox(flpGruppeGenerate, "EigTblB_7", setTing.EigTblB_7,
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
-                txtEigTblB_7.ReadOnly = false;
+                txbEigTblB_7.ReadOnly = false;
 
 
                 // -------------- EigTblB_8
-                TextBox txtEigTblB_8;
+                TextBox txbEigTblB_8;
                 TextBox txtEigB8 = FunAddTextBox(flpGruppeGenerate, "txtEigB8", "EigTblB_8",
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigB8.Enabled = false;
 
-                txtEigTblB_8 = FunAddTextBox(flpGruppeGenerate, "EigTblB_8", setTing.EigTblB_8,
+                txbEigTblB_8 = FunAddTextBox(flpGruppeGenerate, "EigTblB_8", setTing.EigTblB_8,
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
-                txtEigTblB_8.ReadOnly = false;
+                txbEigTblB_8.ReadOnly = false;
 
 
                 // -------------- EigTblB_9
-                TextBox txtEigTblB_9;
+                TextBox txbEigTblB_9;
                 TextBox txtEigB9 = FunAddTextBox(flpGruppeGenerate, "txtEigB9", "EigTblB_9",
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigB9.Enabled = false;
 
-                txtEigTblB_9 = FunAddTextBox(flpGruppeGenerate, "EigTblB_9", setTing.EigTblB_9,
+                txbEigTblB_9 = FunAddTextBox(flpGruppeGenerate, "EigTblB_9", setTing.EigTblB_9,
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
-                txtEigTblB_9.ReadOnly = false;
+                txbEigTblB_9.ReadOnly = false;
             }
             else
 
@@ -578,30 +577,30 @@ namespace SwMakroNest
             if (e.ClickedItem.Name == "TsddMeineEinstellungen")
             {
                 // -------------- Sortierung  lstbox
-                TextBox txtSor = FunAddTextBox(flpGruppeGenerate, "txtSort", "Makrokette sortieren nach:",
+                TextBox txtSort = FunAddTextBox(flpGruppeGenerate, "txtSort", "Makrokette sortieren nach:",
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
-                txtSor.Enabled = false;
+                txtSort.Enabled = false;
 
-                ListBox lstBoxEinsteXpr;
+                ListBox lstBoxSort;
                 // The sort choice is a list box rather than a text box, so the stored value can
                 // only be one of the offered items. The three strings after the marker are the
                 // candidate sort keys.
-                lstBoxEinsteXpr =
+                lstBoxSort =
                   AddLstBoxflpButt(flpGruppeGenerate, "LstBoxSort", "LstBoxSort",
                   Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 10), 80L,
                   System.Drawing.Color.White, true, "SettingSave", "MakroKetteName", "MakroKetteText", "Nutzung");
-                lstBoxEinsteXpr.Enabled = true;
+                lstBoxSort.Enabled = true;
 
                 // This selects each item in turn and stops at the one equal to the stored
                 // MakroSort. If nothing matches, the loop runs to the end and the last item stays
                 // selected. If the list is empty, nothing is selected.
-                for (int i = 0; i <= lstBoxEinsteXpr.Items.Count - 1; i++)
+                for (int i = 0; i <= lstBoxSort.Items.Count - 1; i++)
                 {
-                    lstBoxEinsteXpr.SelectedIndex = i;
+                    lstBoxSort.SelectedIndex = i;
                     // SelectedItems[0] is read right after SelectedIndex is set, which assumes a
                     // single-selection list. There, the only selected item is the one just chosen.
-                    if (setTing.MakroSort == lstBoxEinsteXpr.SelectedItems[0].ToString())
+                    if (setTing.MakroSort == lstBoxSort.SelectedItems[0].ToString())
                     {
                         break;
                     }

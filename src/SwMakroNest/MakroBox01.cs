@@ -47,10 +47,10 @@ namespace SwMakroNest
 
 		public MakroBox01()
 		{
-			Load += new System.EventHandler(MyTowar_Load);
-			this.KeyDown += new System.Windows.Forms.KeyEventHandler(MyForm_KeyDown);
-			Activated += new System.EventHandler(FormNest01_Activated);
-			Deactivate += new System.EventHandler(FormNest01_Deactivate);
+			Load += new System.EventHandler(MakroBox01_Load);
+			this.KeyDown += new System.Windows.Forms.KeyEventHandler(MakroBox01_KeyDown);
+			Activated += new System.EventHandler(MakroBox01_Activated);
+			Deactivate += new System.EventHandler(MakroBox01_Deactivate);
 			setTing = new My.MySettings();
 			// Under Mono, Save writes every setting that still holds its default value as empty;
 			// setting each once to its own value keeps them.
@@ -85,17 +85,17 @@ namespace SwMakroNest
 			TabellenErstellen();
 		}
 
-		private void FormNest01_Activated(object sender, System.EventArgs e)
+		private void MakroBox01_Activated(object sender, System.EventArgs e)
 		{
 			bolFrmActiv = true;
 		}
 
-		private void FormNest01_Deactivate(object sender, System.EventArgs e)
+		private void MakroBox01_Deactivate(object sender, System.EventArgs e)
 		{
 			bolFrmActiv = false;
 		}
 
-		private void MyForm_KeyDown(object sender, KeyEventArgs e)
+		private void MakroBox01_KeyDown(object sender, KeyEventArgs e)
 		{
 		}
 
@@ -104,7 +104,7 @@ namespace SwMakroNest
 		/// less margins, places it on the saved screen, then opens the macro group that fits the
 		/// active document when auto-selection is on.
 		/// </summary>
-		private void MyTowar_Load(object sender, System.EventArgs e)
+		private void MakroBox01_Load(object sender, System.EventArgs e)
 		{
 			// Both parts must hold: the month must be after July and the year after 2023, so a
 			// date in the first seven months of a later year shows no message. The single &
@@ -114,103 +114,103 @@ namespace SwMakroNest
 				MessageBox.Show("Expiry date: 01.08.2024. 'support@makrobox.example'");
 			}
 
-			var Asldtsm = new ToolStripMenuItem();
-			var AsldtsmZ = new ToolStripMenuItem();
-			var AsldtsmB = new ToolStripMenuItem();
-			var AsldtsmT = new ToolStripMenuItem();
+			var MakrosAlle = new ToolStripMenuItem();
+			var MakrosTeile = new ToolStripMenuItem();
+			var MakrosBaugruppe = new ToolStripMenuItem();
+			var MakrosZeichnungen = new ToolStripMenuItem();
 			var BasicMakros = new ToolStripMenuItem();
 			var EinstMakros = new ToolStripMenuItem();
-			var ÜberALL = new ToolStripMenuItem();
+			var GrafikEinstellen = new ToolStripMenuItem();
 			var Öffnung = new ToolStripMenuItem();
-			var AsldtsmTasmb = new ToolStripMenuItem();
-			var AsldtsmAnsicht = new ToolStripMenuItem();
+			var MakrosAuto = new ToolStripMenuItem();
+			var AnsichtGrosse = new ToolStripMenuItem();
 			// 'Makro Button
-			Asldtsm.Name = "TsmMakro";
-			Asldtsm.Text = "Makros Alle";
+			MakrosAlle.Name = "TsmMakro";
+			MakrosAlle.Text = "Makros Alle";
 			// 'Teile Button
-			AsldtsmZ.Name = "TsmSldPrt";
-			AsldtsmZ.Text = "Makros Teile";
+			MakrosTeile.Name = "TsmSldPrt";
+			MakrosTeile.Text = "Makros Teile";
 			// 'Baugruppe Button
-			AsldtsmB.Name = "TsmSldAsm";
-			AsldtsmB.Text = "Makros Baugruppe";
+			MakrosBaugruppe.Name = "TsmSldAsm";
+			MakrosBaugruppe.Text = "Makros Baugruppe";
 			// 'Zeichung Button
-			AsldtsmT.Name = "TsmSldDrw";
-			AsldtsmT.Text = "Makros Zeichnungen";
+			MakrosZeichnungen.Name = "TsmSldDrw";
+			MakrosZeichnungen.Text = "Makros Zeichnungen";
 			// 'Wechsl Makro nach SW Button
-			AsldtsmTasmb.Name = "TsmMakrosAuto";
-			AsldtsmTasmb.Text = "Makros nach SW aktives Dokument";
+			MakrosAuto.Name = "TsmMakrosAuto";
+			MakrosAuto.Text = "Makros nach SW aktives Dokument";
 			// 'Makros Erstellen Button
 			BasicMakros.Name = "TsmBasicMakros";
 			BasicMakros.Text = "Makros Erstellen";
 			var _with1 = BasicMakros.DropDownItems;
-			var _with2 = _with1.Add("Grund Makros");
-			_with2.Tag = "TsdGrundMakros";
-			_with2.Name = "TsdGrundMakros";
-			var _with3 = _with1.Add("Erweiterte Makros");
-			_with3.Tag = "TsdErweiterteMakros";
-			_with3.Name = "TsdErweiterteMakros";
+			var GrundMakros = _with1.Add("Grund Makros");
+			GrundMakros.Tag = "TsdGrundMakros";
+			GrundMakros.Name = "TsdGrundMakros";
+			var ErweiterteMakros = _with1.Add("Erweiterte Makros");
+			ErweiterteMakros.Tag = "TsdErweiterteMakros";
+			ErweiterteMakros.Name = "TsdErweiterteMakros";
 			// 'Einstellungen
 			EinstMakros.Name = "TsmEinstellungen";
 			EinstMakros.Text = "Einstellungen";
 			var _with4 = EinstMakros.DropDownItems;
-			var _with5 = _with4.Add("Makro Sortierung");
-			_with5.Tag = "TsddMeineEinstellungen";
-			_with5.Name = "TsddMeineEinstellungen";
-			var _with6 = _with4.Add("Blatt Formate");
-			_with6.Name = "TsddBlattFormate";
-			var _with7 = _with4.Add("Stückliste Vorlage");
-			_with7.Name = "TsddStuecklisteVorlage";
-			var _with8 = _with4.Add("Eigenschaften A");
-			_with8.Name = "TsddEigTblA";
-			var _with9 = _with4.Add("Eigenschaften B");
-			_with9.Name = "TsddEigTblB";
-			var _with10 = _with4.Add("Eigenschaften C");
-			_with10.Name = "TsddEigTblC";
+			var MakroSortierung = _with4.Add("Makro Sortierung");
+			MakroSortierung.Tag = "TsddMeineEinstellungen";
+			MakroSortierung.Name = "TsddMeineEinstellungen";
+			var BlattFormate = _with4.Add("Blatt Formate");
+			BlattFormate.Name = "TsddBlattFormate";
+			var StuecklisteVorlage = _with4.Add("Stückliste Vorlage");
+			StuecklisteVorlage.Name = "TsddStuecklisteVorlage";
+			var EigenschaftenA = _with4.Add("Eigenschaften A");
+			EigenschaftenA.Name = "TsddEigTblA";
+			var EigenschaftenB = _with4.Add("Eigenschaften B");
+			EigenschaftenB.Name = "TsddEigTblB";
+			var EigenschaftenC = _with4.Add("Eigenschaften C");
+			EigenschaftenC.Name = "TsddEigTblC";
 			// 'Grafik Ändern
-			ÜberALL.Name = "TsmGrafikEinstellen";
-			ÜberALL.Text = "Makro Fläche Grosse";
-			var _with11 = ÜberALL.DropDownItems;
-			var _with12 = _with11.Add("Makro Anzahl pro Zeile = +1");
-			_with12.Tag = "TsdBreite+";
-			_with12.Name = "TsdBreite+";
-			var _with13 = _with11.Add("Makro Anzahl pro Zeile = -1");
-			_with13.Tag = "TsdBreite-";
-			_with13.Name = "TsdBreite-";
-			var _with14 = _with11.Add("Makro Fläche Höhe = +1");
-			_with14.Tag = "TsdHohe+";
-			_with14.Name = "TsdHohe+";
-			var _with15 = _with11.Add("Makro Fläche Höhe = -1");
-			_with15.Tag = "TsdHohe-";
-			_with15.Name = "TsdHohe-";
+			GrafikEinstellen.Name = "TsmGrafikEinstellen";
+			GrafikEinstellen.Text = "Makro Fläche Grosse";
+			var _with11 = GrafikEinstellen.DropDownItems;
+			var BreitePlus = _with11.Add("Makro Anzahl pro Zeile = +1");
+			BreitePlus.Tag = "TsdBreite+";
+			BreitePlus.Name = "TsdBreite+";
+			var BreiteMinus = _with11.Add("Makro Anzahl pro Zeile = -1");
+			BreiteMinus.Tag = "TsdBreite-";
+			BreiteMinus.Name = "TsdBreite-";
+			var HohePlus = _with11.Add("Makro Fläche Höhe = +1");
+			HohePlus.Tag = "TsdHohe+";
+			HohePlus.Name = "TsdHohe+";
+			var HoheMinus = _with11.Add("Makro Fläche Höhe = -1");
+			HoheMinus.Tag = "TsdHohe-";
+			HoheMinus.Name = "TsdHohe-";
 			// 'Öffnung Ändern
 			Öffnung.Name = "Offnungsbildschirm";
 			Öffnung.Text = "Öffnungsbildschirm";
 			var _with16 = Öffnung.DropDownItems;
-			var _with17 = _with16.Add("Auto");
-			_with17.Tag = "TsdSchirm0";
-			_with17.Name = "TsdSchirm0";
-			var _with18 = _with16.Add("Bildschirm 1");
-			_with18.Tag = "TsdSchirm1";
-			_with18.Name = "TsdSchirm1";
-			var _with19 = _with16.Add("Bildschirm 2");
-			_with19.Tag = "TsdSchirm2";
-			_with19.Name = "TsdSchirm2";
-			var _with20 = _with16.Add("Bildschirm 3");
-			_with20.Tag = "TsdSchirm3";
-			_with20.Name = "TsdSchirm3";
+			var SchirmAuto = _with16.Add("Auto");
+			SchirmAuto.Tag = "TsdSchirm0";
+			SchirmAuto.Name = "TsdSchirm0";
+			var Schirm1 = _with16.Add("Bildschirm 1");
+			Schirm1.Tag = "TsdSchirm1";
+			Schirm1.Name = "TsdSchirm1";
+			var Schirm2 = _with16.Add("Bildschirm 2");
+			Schirm2.Tag = "TsdSchirm2";
+			Schirm2.Name = "TsdSchirm2";
+			var Schirm3 = _with16.Add("Bildschirm 3");
+			Schirm3.Tag = "TsdSchirm3";
+			Schirm3.Name = "TsdSchirm3";
 			// 'Grosse neu
-			AsldtsmAnsicht.Name = "TsmAnsicht";
-			AsldtsmAnsicht.Text = "Grosse 1920x1080";
-			MenuStripMakroKette.Items.Add(Asldtsm);
-			MenuStripMakroKette.Items.Add(AsldtsmZ);
-			MenuStripMakroKette.Items.Add(AsldtsmB);
-			MenuStripMakroKette.Items.Add(AsldtsmT);
-			MenuStripMakroKette.Items.Add(AsldtsmTasmb);
+			AnsichtGrosse.Name = "TsmAnsicht";
+			AnsichtGrosse.Text = "Grosse 1920x1080";
+			MenuStripMakroKette.Items.Add(MakrosAlle);
+			MenuStripMakroKette.Items.Add(MakrosTeile);
+			MenuStripMakroKette.Items.Add(MakrosBaugruppe);
+			MenuStripMakroKette.Items.Add(MakrosZeichnungen);
+			MenuStripMakroKette.Items.Add(MakrosAuto);
 			MenuStripMakroKette.Items.Add(BasicMakros);
 			MenuStripMakroKette.Items.Add(EinstMakros);
-			MenuStripMakroKette.Items.Add(ÜberALL);
+			MenuStripMakroKette.Items.Add(GrafikEinstellen);
 			MenuStripMakroKette.Items.Add(Öffnung);
-			MenuStripMakroKette.Items.Add(AsldtsmAnsicht);
+			MenuStripMakroKette.Items.Add(AnsichtGrosse);
 			// The command name array is filled before the click handlers are attached.
 			CommNameArray(ref CommandNameArr);
 			// Only top-level menu items that are ToolStripMenuItem get the drop-down click
@@ -219,7 +219,7 @@ namespace SwMakroNest
 			{
 				if (ToolstripItem is ToolStripMenuItem)
 				{
-					((ToolStripMenuItem)ToolstripItem).DropDownItemClicked += Menu_DropDownItemmClicked;
+					((ToolStripMenuItem)ToolstripItem).DropDownItemClicked += Menu_DropDownItemClicked;
 				}
 			}
 			this.AutoScroll = false;

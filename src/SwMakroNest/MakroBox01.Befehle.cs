@@ -130,10 +130,9 @@ namespace SwMakroNest
                 catch (Exception ex)
                 {
                     ProjectData.SetProjectError(ex);
-                    Exception exc = ex;
                     if (swApp.CommandInProgress)
                         swApp.CommandInProgress = false;
-                    lstMelroVan.Items.Add("AnsichtBereinigen: ::::::::::::::::::::::::::::::  " + exc.Message);
+                    lstMelroVan.Items.Add("AnsichtBereinigen: ::::::::::::::::::::::::::::::  " + ex.Message);
                     ProjectData.ClearProjectError();
                 }
             }
@@ -248,10 +247,9 @@ namespace SwMakroNest
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
                 if (swApp.CommandInProgress)
                     swApp.CommandInProgress = false;
-                lstMelroVan.Items.Add("BohrungsassistentFarbeLoeschen: ::::::::::::::::::::::::::::::  " + exc.Message);
+                lstMelroVan.Items.Add("BohrungsassistentFarbeLoeschen: ::::::::::::::::::::::::::::::  " + ex.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -329,10 +327,9 @@ namespace SwMakroNest
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
                 if (swApp.CommandInProgress)
                     swApp.CommandInProgress = false;
-                lstMelroVan.Items.Add("BohrungsassistentFarbeLoeschen: ::::::::::::::::::::::::::::::  " + exc.Message);
+                lstMelroVan.Items.Add("BohrungsassistentFarbeLoeschen: ::::::::::::::::::::::::::::::  " + ex.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -395,8 +392,7 @@ namespace SwMakroNest
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                lstMelroVan.Items.Add("SpeichernSchliessenOffnen: ::::::::::::::::::::::::::::::  " + exc.Message);
+                lstMelroVan.Items.Add("SpeichernSchliessenOffnen: ::::::::::::::::::::::::::::::  " + ex.Message);
                 ProjectData.ClearProjectError();
             }
         }

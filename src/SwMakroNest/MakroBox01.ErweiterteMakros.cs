@@ -147,9 +147,8 @@ namespace SwMakroNest
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
                 // Errors are shown to the user and the method still returns the current text.
-                MessageBox.Show("TextBoxEnumText: " + ex2.Message);
+                MessageBox.Show("TextBoxEnumText: " + ex.Message);
                 ProjectData.ClearProjectError();
             }
 
@@ -168,8 +167,7 @@ namespace SwMakroNest
             catch (Exception ex3)
             {
                 ProjectData.SetProjectError(ex3);
-                Exception ex4 = ex3;
-                MessageBox.Show("TextBoxEnumText: " + ex4.Message);
+                MessageBox.Show("TextBoxEnumText: " + ex3.Message);
                 ProjectData.ClearProjectError();
             }
 
@@ -456,11 +454,10 @@ namespace SwMakroNest
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
 				// Any failure stops the rebuild at that point. The tables are already cleared and
 				// the chains saved so far stay in place.
 				base.Cursor = Cursors.Default;
-				MessageBox.Show("ErweiterteMakrosErstellen: " + ex2.Message);
+				MessageBox.Show("ErweiterteMakrosErstellen: " + ex.Message);
 				ProjectData.ClearProjectError();
 			}
 		}

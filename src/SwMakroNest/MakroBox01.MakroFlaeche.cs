@@ -142,10 +142,7 @@ namespace SwMakroNest
                     // which view is shown.
                     case "TsmMakro":
                         {
-                            {
-                                var withBlock2 = flpMelroVan;
-                                withBlock2.AccessibleName = "SldAle";
-                            }
+                            flpMelroVan.AccessibleName = "SldAle";
 
                             {
                                 string sSql = "Select * FROM tblMakroKette WHERE SldPrt = 'Yes' AND SldAsm = 'No' AND SldDrw = 'No' ORDER By " + strSortSpalte + " ASC;";
@@ -164,15 +161,8 @@ namespace SwMakroNest
                                     // previous query.
                                     sName = (string[])Utils.CopyArray(sName, new string[checked(i + 1)]);
                                     sText = (string[])Utils.CopyArray(sText, new string[checked(i + 1)]);
-                                    {
-                                        var withBlock3 = sName;
-                                        withBlock3[i] = System.Convert.ToString(dr["MakroKetteName"]);
-                                    }
-
-                                    {
-                                        var withBlock4 = sText;
-                                        withBlock4[i] = System.Convert.ToString(dr["MakroKetteText"]);
-                                    }
+                                    sName[i] = System.Convert.ToString(dr["MakroKetteName"]);
+                                    sText[i] = System.Convert.ToString(dr["MakroKetteText"]);
                                 }
 
                                 // The reader is closed before the connection. The same connection
@@ -225,15 +215,8 @@ namespace SwMakroNest
                                     i = checked(i + 1);
                                     sName = (string[])Utils.CopyArray(sName, new string[checked(i + 1)]);
                                     sText = (string[])Utils.CopyArray(sText, new string[checked(i + 1)]);
-                                    {
-                                        var withBlock6 = sName;
-                                        withBlock6[i] = System.Convert.ToString(dr["MakroKetteName"]);
-                                    }
-
-                                    {
-                                        var withBlock7 = sText;
-                                        withBlock7[i] = System.Convert.ToString(dr["MakroKetteText"]);
-                                    }
+                                    sName[i] = System.Convert.ToString(dr["MakroKetteName"]);
+                                    sText[i] = System.Convert.ToString(dr["MakroKetteText"]);
                                 }
 
                                 dr.Close();
@@ -270,15 +253,8 @@ namespace SwMakroNest
                                     i = checked(i + 1);
                                     sName = (string[])Utils.CopyArray(sName, new string[checked(i + 1)]);
                                     sText = (string[])Utils.CopyArray(sText, new string[checked(i + 1)]);
-                                    {
-                                        var withBlock9 = sName;
-                                        withBlock9[i] = System.Convert.ToString(dr["MakroKetteName"]);
-                                    }
-
-                                    {
-                                        var withBlock10 = sText;
-                                        withBlock10[i] = System.Convert.ToString(dr["MakroKetteText"]);
-                                    }
+                                    sName[i] = System.Convert.ToString(dr["MakroKetteName"]);
+                                    sText[i] = System.Convert.ToString(dr["MakroKetteText"]);
                                 }
 
                                 dr.Close();
@@ -315,15 +291,8 @@ namespace SwMakroNest
                                     i = checked(i + 1);
                                     sName = (string[])Utils.CopyArray(sName, new string[checked(i + 1)]);
                                     sText = (string[])Utils.CopyArray(sText, new string[checked(i + 1)]);
-                                    {
-                                        var withBlock12 = sName;
-                                        withBlock12[i] = System.Convert.ToString(dr["MakroKetteName"]);
-                                    }
-
-                                    {
-                                        var withBlock13 = sText;
-                                        withBlock13[i] = System.Convert.ToString(dr["MakroKetteText"]);
-                                    }
+                                    sName[i] = System.Convert.ToString(dr["MakroKetteName"]);
+                                    sText[i] = System.Convert.ToString(dr["MakroKetteText"]);
                                 }
 
                                 dr.Close();
@@ -360,15 +329,8 @@ namespace SwMakroNest
                                     i = checked(i + 1);
                                     sName = (string[])Utils.CopyArray(sName, new string[checked(i + 1)]);
                                     sText = (string[])Utils.CopyArray(sText, new string[checked(i + 1)]);
-                                    {
-                                        var withBlock15 = sName;
-                                        withBlock15[i] = System.Convert.ToString(dr["MakroKetteName"]);
-                                    }
-
-                                    {
-                                        var withBlock16 = sText;
-                                        withBlock16[i] = System.Convert.ToString(dr["MakroKetteText"]);
-                                    }
+                                    sName[i] = System.Convert.ToString(dr["MakroKetteName"]);
+                                    sText[i] = System.Convert.ToString(dr["MakroKetteText"]);
                                 }
 
                                 dr.Close();
@@ -405,15 +367,8 @@ namespace SwMakroNest
                                     i = checked(i + 1);
                                     sName = (string[])Utils.CopyArray(sName, new string[checked(i + 1)]);
                                     sText = (string[])Utils.CopyArray(sText, new string[checked(i + 1)]);
-                                    {
-                                        var withBlock18 = sName;
-                                        withBlock18[i] = System.Convert.ToString(dr["MakroKetteName"]);
-                                    }
-
-                                    {
-                                        var withBlock19 = sText;
-                                        withBlock19[i] = System.Convert.ToString(dr["MakroKetteText"]);
-                                    }
+                                    sName[i] = System.Convert.ToString(dr["MakroKetteName"]);
+                                    sText[i] = System.Convert.ToString(dr["MakroKetteText"]);
                                 }
 
                                 dr.Close();
@@ -450,15 +405,8 @@ namespace SwMakroNest
                                     i = checked(i + 1);
                                     sName = (string[])Utils.CopyArray(sName, new string[checked(i + 1)]);
                                     sText = (string[])Utils.CopyArray(sText, new string[checked(i + 1)]);
-                                    {
-                                        var withBlock21 = sName;
-                                        withBlock21[i] = System.Convert.ToString(dr["MakroKetteName"]);
-                                    }
-
-                                    {
-                                        var withBlock22 = sText;
-                                        withBlock22[i] = System.Convert.ToString(dr["MakroKetteText"]);
-                                    }
+                                    sName[i] = System.Convert.ToString(dr["MakroKetteName"]);
+                                    sText[i] = System.Convert.ToString(dr["MakroKetteText"]);
                                 }
 
                                 dr.Close();
@@ -491,10 +439,7 @@ namespace SwMakroNest
                     // for other document types are included, and everything goes into one panel.
                     case "TsmSldPrt":
                         {
-                            {
-                                var withBlock24 = flpMelroVan;
-                                withBlock24.AccessibleName = "SldPrt";
-                            }
+                            flpMelroVan.AccessibleName = "SldPrt";
 
                             {
                                 string sSql = "Select * FROM tblMakroKette WHERE SldPrt = 'Yes' ORDER By " + strSortSpalte + " ASC;";
@@ -508,15 +453,8 @@ namespace SwMakroNest
                                     i = checked(i + 1);
                                     sName = (string[])Utils.CopyArray(sName, new string[checked(i + 1)]);
                                     sText = (string[])Utils.CopyArray(sText, new string[checked(i + 1)]);
-                                    {
-                                        var withBlock25 = sName;
-                                        withBlock25[i] = System.Convert.ToString(dr["MakroKetteName"]);
-                                    }
-
-                                    {
-                                        var withBlock26 = sText;
-                                        withBlock26[i] = System.Convert.ToString(dr["MakroKetteText"]);
-                                    }
+                                    sName[i] = System.Convert.ToString(dr["MakroKetteName"]);
+                                    sText[i] = System.Convert.ToString(dr["MakroKetteText"]);
                                 }
 
                                 dr.Close();
@@ -547,10 +485,7 @@ namespace SwMakroNest
 
                     case "TsmSldAsm":
                         {
-                            {
-                                var withBlock28 = flpMelroVan;
-                                withBlock28.AccessibleName = "SldAsm";
-                            }
+                            flpMelroVan.AccessibleName = "SldAsm";
 
                             {
                                 string sSql = "Select * FROM tblMakroKette WHERE SldAsm = 'Yes' ORDER By " + strSortSpalte + " ASC;";
@@ -564,15 +499,8 @@ namespace SwMakroNest
                                     i = checked(i + 1);
                                     sName = (string[])Utils.CopyArray(sName, new string[checked(i + 1)]);
                                     sText = (string[])Utils.CopyArray(sText, new string[checked(i + 1)]);
-                                    {
-                                        var withBlock29 = sName;
-                                        withBlock29[i] = System.Convert.ToString(dr["MakroKetteName"]);
-                                    }
-
-                                    {
-                                        var withBlock30 = sText;
-                                        withBlock30[i] = System.Convert.ToString(dr["MakroKetteText"]);
-                                    }
+                                    sName[i] = System.Convert.ToString(dr["MakroKetteName"]);
+                                    sText[i] = System.Convert.ToString(dr["MakroKetteText"]);
                                 }
 
                                 dr.Close();
@@ -603,10 +531,7 @@ namespace SwMakroNest
 
                     case "TsmSldDrw":
                         {
-                            {
-                                var withBlock32 = flpMelroVan;
-                                withBlock32.AccessibleName = "SldDrw";
-                            }
+                            flpMelroVan.AccessibleName = "SldDrw";
 
                             {
                                 string sSql = "Select * FROM tblMakroKette WHERE SldDrw = 'Yes' ORDER By " + strSortSpalte + " ASC;";
@@ -620,15 +545,8 @@ namespace SwMakroNest
                                     i = checked(i + 1);
                                     sName = (string[])Utils.CopyArray(sName, new string[checked(i + 1)]);
                                     sText = (string[])Utils.CopyArray(sText, new string[checked(i + 1)]);
-                                    {
-                                        var withBlock33 = sName;
-                                        withBlock33[i] = System.Convert.ToString(dr["MakroKetteName"]);
-                                    }
-
-                                    {
-                                        var withBlock34 = sText;
-                                        withBlock34[i] = System.Convert.ToString(dr["MakroKetteText"]);
-                                    }
+                                    sName[i] = System.Convert.ToString(dr["MakroKetteName"]);
+                                    sText[i] = System.Convert.ToString(dr["MakroKetteText"]);
                                 }
 
                                 dr.Close();
@@ -660,16 +578,15 @@ namespace SwMakroNest
 
                 // The log list box is created once and added again on every call, so the lines
                 // written before (for example by ActivatedDoc) stay visible.
-                var withBlock36 = lstMelroVan ?? new ListBox();
-                flpMelroVan.Controls.Add(withBlock36);
-                withBlock36.Name = "lstMelroVan";
-                lstMelroVan = withBlock36;
-                withBlock36.Width = checked(flpMelroVan.Width - 32);
+                lstMelroVan = lstMelroVan ?? new ListBox();
+                flpMelroVan.Controls.Add(lstMelroVan);
+                lstMelroVan.Name = "lstMelroVan";
+                lstMelroVan.Width = checked(flpMelroVan.Width - 32);
                 // The remaining height never goes below 150. If the panels already fill the
                 // container, the list box extends past it and the container must scroll.
                 if (lngHMax < 150L)
                     lngHMax = 150L;
-                withBlock36.Height = checked((int)lngHMax);
+                lstMelroVan.Height = checked((int)lngHMax);
                 Cursor = Cursors.Default;
             }
             catch (Exception ex)
@@ -678,10 +595,9 @@ namespace SwMakroNest
                 // object in step with the exception, as VB-style callers expect. The error is
                 // shown to the user and not rethrown.
                 ProjectData.SetProjectError(ex);
-                var EventException = ex;
                 cn.Close();
                 Cursor = Cursors.Default;
-                _ = MessageBox.Show("MakroKetteEin: " + EventException.Message);
+                MessageBox.Show("MakroKetteEin: " + ex.Message);
                 ProjectData.ClearProjectError();
             }
         }
@@ -695,107 +611,99 @@ namespace SwMakroNest
         {
             try
             {
-                var NeuButton = new Button();
-                var withBlock = NeuButton;
+                var btnNeu = new Button();
                 // The button Name carries the chain name. NeuMakroKette_Code and the context menu
                 // can read it from the sender.
-                withBlock.Name = Name;
-                withBlock.Text = Text;
-                withBlock.Font = new Font("Arial", 9.0f, FontStyle.Regular, GraphicsUnit.Point);
-                withBlock.ForeColor = Color.Black;
-                withBlock.BackColor = frbBack;
-                withBlock.Size = new Size(System.Convert.ToInt32(L), System.Convert.ToInt32(H));
+                btnNeu.Name = Name;
+                btnNeu.Text = Text;
+                btnNeu.Font = new Font("Arial", 9.0f, FontStyle.Regular, GraphicsUnit.Point);
+                btnNeu.ForeColor = Color.Black;
+                btnNeu.BackColor = frbBack;
+                btnNeu.Size = new Size(System.Convert.ToInt32(L), System.Convert.ToInt32(H));
+                // Each button opens its own connection, so a group with many buttons makes
+                // one database round trip per button.
+                var cnBefehle = new Devart.Data.SQLite.SQLiteConnection(ConnString);
+                cnBefehle.Open();
+                var cmd = cnBefehle.CreateCommand();
+                // The name is passed as a parameter with a trailing % for a prefix match.
+                // A name that itself contains % or _ is treated as a LIKE wildcard.
+                cmd.CommandText = "SELECT * FROM tblMakroKetteCommandEnum WHERE MaccComm LIKE :MaccComm ORDER By ID;";
+                var prmMaccComm = cmd.CreateParameter();
+                prmMaccComm.ParameterName = "MaccComm";
+                prmMaccComm.Value = Name + "%";
+                cmd.Parameters.Add(prmMaccComm);
+
+                string[] CommText = { "" };
+                int iPart = 0;
+                try
                 {
-                    var withBlock1 = NeuButton;
+                    var dr = cmd.ExecuteReader();
+                    while (dr.Read())
                     {
-                        // Each button opens its own connection, so a group with many buttons makes
-                        // one database round trip per button.
-                        var cnBefehle = new Devart.Data.SQLite.SQLiteConnection(ConnString);
-                        cnBefehle.Open();
-                        var cmd = cnBefehle.CreateCommand();
-                        // The name is passed as a parameter with a trailing % for a prefix match.
-                        // A name that itself contains % or _ is treated as a LIKE wildcard.
-                        cmd.CommandText = "SELECT * FROM tblMakroKetteCommandEnum WHERE MaccComm LIKE :MaccComm ORDER By ID;";
-                        var prmMaccComm = cmd.CreateParameter();
-                        prmMaccComm.ParameterName = "MaccComm";
-                        prmMaccComm.Value = Name + "%";
-                        cmd.Parameters.Add(prmMaccComm);
+                        // The array grows by one for each row before the row is written,
+                        // so it always has exactly iPart + 1 slots.
+                        CommText = (string[])Utils.CopyArray(CommText, new string[checked(iPart + 1)]);
 
-                        string[] CommText = { "" };
-                        int iPart = 0;
-                        try
+                        // MaccComm is split on ÷. When a separator is present, the second
+                        // piece is shown in front of Enum, EnumWert and EnumBool. Without
+                        // a separator, only those three fields are shown.
+                        var Part = Strings.Split(Convert.ToString(dr["MaccComm"]), @"÷");
+                        if (Part.GetUpperBound(0) > 0)
                         {
-                            var dr = cmd.ExecuteReader();
-                            while (dr.Read())
-                            {
-                                // The array grows by one for each row before the row is written,
-                                // so it always has exactly iPart + 1 slots.
-                                CommText = (string[])Utils.CopyArray(CommText, new string[checked(iPart + 1)]);
-
-                                // MaccComm is split on ÷. When a separator is present, the second
-                                // piece is shown in front of Enum, EnumWert and EnumBool. Without
-                                // a separator, only those three fields are shown.
-                                var Part = Strings.Split(Convert.ToString(dr["MaccComm"]), @"÷");
-                                if (Part.GetUpperBound(0) > 0)
-                                {
-                                    CommText[iPart] = Convert.ToString(Convert.ToString(Convert.ToString(Convert.ToString(Part[1] + "  -  ") + dr["Enum"]) + "  -  ") + dr["EnumWert"]) + "  -  " + dr["EnumBool"];
-                                }
-                                else
-                                {
-                                    CommText[iPart] = Convert.ToString(Convert.ToString(Convert.ToString(Convert.ToString(dr["Enum"]) + "  -  ") + dr["EnumWert"]) + "  -  ") + dr["EnumBool"];
-                                }
-
-                                iPart = checked(iPart + 1);
-                            }
-
-                            dr.Close();
-                            cnBefehle.Close();
-                            if (cnBefehle is object && cnBefehle.State == System.Data.ConnectionState.Open)
-                                cnBefehle.Close();
-                        }
-                        catch (Exception ex)
-                        {
-                            ProjectData.SetProjectError(ex);
-                            var EventException = ex;
-                            cnBefehle.Close();
-                            _ = MessageBox.Show("MakroKetteEin: " + EventException.Message);
-                            ProjectData.ClearProjectError();
-                        }
-
-                        // CommText[0] is always present, since the array starts with one element.
-                        // The lines are joined with CRLF so each command appears on its own
-                        // tooltip line.
-                        string strAll = CommText[0];
-                        if (iPart > 0)
-                        {
-                            int loopTo = checked(CommText.GetUpperBound(0));
-                            for (iPart = 1; iPart <= loopTo; iPart++)
-                                strAll = strAll + "\r\n" + CommText[iPart];
+                            CommText[iPart] = Convert.ToString(Convert.ToString(Convert.ToString(Convert.ToString(Part[1] + "  -  ") + dr["Enum"]) + "  -  ") + dr["EnumWert"]) + "  -  " + dr["EnumBool"];
                         }
                         else
                         {
-                            // With zero matching rows, this fixed message replaces the empty first
-                            // entry.
-                            strAll = "Keine MakroKette-Command Enumeration!!!";
+                            CommText[iPart] = Convert.ToString(Convert.ToString(Convert.ToString(Convert.ToString(dr["Enum"]) + "  -  ") + dr["EnumWert"]) + "  -  ") + dr["EnumBool"];
                         }
 
-                        ToolTip1.SetToolTip(withBlock1, strAll);
-                        withBlock1.ContextMenuStrip = ContextMenuMakroKette;
-                        withBlock1.FlatStyle = FlatStyle.Flat;
-                        withBlock1.FlatAppearance.BorderSize = 2;
-                        withBlock1.FlatAppearance.BorderColor = Color.Blue;
-                        // The handler is attached to MouseDown, not Click, so it fires for any
-                        // mouse button, including the right button that opens the context menu.
-                        withBlock1.MouseDown += NeuMakroKette_Code;
-                        FlowPan.Controls.Add(withBlock1);
+                        iPart = checked(iPart + 1);
                     }
+
+                    dr.Close();
+                    cnBefehle.Close();
+                    if (cnBefehle is object && cnBefehle.State == System.Data.ConnectionState.Open)
+                        cnBefehle.Close();
                 }
+                catch (Exception ex)
+                {
+                    ProjectData.SetProjectError(ex);
+                    cnBefehle.Close();
+                    MessageBox.Show("MakroKetteEin: " + ex.Message);
+                    ProjectData.ClearProjectError();
+                }
+
+                // CommText[0] is always present, since the array starts with one element.
+                // The lines are joined with CRLF so each command appears on its own
+                // tooltip line.
+                string strAll = CommText[0];
+                if (iPart > 0)
+                {
+                    int loopTo = checked(CommText.GetUpperBound(0));
+                    for (iPart = 1; iPart <= loopTo; iPart++)
+                        strAll = strAll + "\r\n" + CommText[iPart];
+                }
+                else
+                {
+                    // With zero matching rows, this fixed message replaces the empty first
+                    // entry.
+                    strAll = "Keine MakroKette-Command Enumeration!!!";
+                }
+
+                ToolTip1.SetToolTip(btnNeu, strAll);
+                btnNeu.ContextMenuStrip = ContextMenuMakroKette;
+                btnNeu.FlatStyle = FlatStyle.Flat;
+                btnNeu.FlatAppearance.BorderSize = 2;
+                btnNeu.FlatAppearance.BorderColor = Color.Blue;
+                // The handler is attached to MouseDown, not Click, so it fires for any
+                // mouse button, including the right button that opens the context menu.
+                btnNeu.MouseDown += NeuMakroKette_Code;
+                FlowPan.Controls.Add(btnNeu);
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var EventException = ex;
-                _ = MessageBox.Show("AddNeuMakroKetteFlow: " + EventException.Message);
+                MessageBox.Show("AddNeuMakroKetteFlow: " + ex.Message);
                 ProjectData.ClearProjectError();
             }
         }

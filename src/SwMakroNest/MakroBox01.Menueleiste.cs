@@ -48,8 +48,7 @@ namespace SwMakroNest
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				var ex1 = ex;
-				MessageBox.Show(" SolidWorksSetNothing: " + ex1.Message);
+				MessageBox.Show(" SolidWorksSetNothing: " + ex.Message);
 				ProjectData.ClearProjectError();
 			}
 
@@ -171,9 +170,8 @@ namespace SwMakroNest
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					var ex1 = ex;
 					Cursor = Cursors.Default;
-					MessageBox.Show("MenuStripMakroKette_ItemClicked: " + ex1.Message);
+					MessageBox.Show("MenuStripMakroKette_ItemClicked: " + ex.Message);
 					ProjectData.ClearProjectError();
 				}
 			}

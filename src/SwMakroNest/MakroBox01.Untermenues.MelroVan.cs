@@ -24,22 +24,20 @@ namespace SwMakroNest
                 var Alte = new System.Collections.ArrayList(flpMelroVan.Controls);
                 flpMelroVan.Controls.Clear();
                 foreach (System.Windows.Forms.Control Alt in Alte) if (Alt != lstMelroVan) Alt.Dispose();
-                var flpTeil = new System.Windows.Forms.FlowLayoutPanel();
-                flpMelroVan.Controls.Add(flpTeil);
-                flpTeil.Name = "FlpTeil";
+                var flpEinstellungen = new System.Windows.Forms.FlowLayoutPanel();
+                flpMelroVan.Controls.Add(flpEinstellungen);
+                flpEinstellungen.Name = "FlpTeil";
                 // The checked arithmetic throws OverflowException instead of wrapping. The catch
                 // below turns that into a message box.
-                flpTeil.Width = checked(flpMelroVan.Width - 15);
+                flpEinstellungen.Width = checked(flpMelroVan.Width - 15);
                 // The panel takes 70 percent of the host height, for example 600 gives 420. The
                 // list box below takes 25 percent, so 150 for the same host.
-                flpTeil.Height = checked((int)Math.Round(flpMelroVan.Height * 0.7d));
-                flpTeil.BackColor = System.Drawing.Color.LightSteelBlue;
-                flpTeil.AutoScroll = true;
-                flpTeil.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-                // Flp01 is the same panel as flpTeil under a second name. Clearing it here has no
-                // effect because it was just created.
-                var Flp01 = flpTeil;
-                Flp01.Controls.Clear();
+                flpEinstellungen.Height = checked((int)Math.Round(flpMelroVan.Height * 0.7d));
+                flpEinstellungen.BackColor = System.Drawing.Color.LightSteelBlue;
+                flpEinstellungen.AutoScroll = true;
+                flpEinstellungen.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+                // Clearing the panel here has no effect because it was just created.
+                flpEinstellungen.Controls.Clear();
                 // A null item name becomes an empty string, which matches no case.
                 switch (Lbl ?? "")
                 {
@@ -50,33 +48,33 @@ namespace SwMakroNest
                             // minus 20. With a width of 800 that gives 150 and 620, which is 770
                             // in total, so both fit on one flow row. Caption boxes get "-x-" and
                             // value boxes get "SettSave" as the last argument to FunAddTextBox.
-                            var Txt = FunAddTextBox(Flp01, "txtLblA0", "Blatt Vorlage A0:", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            var Txt = FunAddTextBox(flpEinstellungen, "txtLblA0", "Blatt Vorlage A0:", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             // The caption box is disabled so that only its neighbouring value box
                             // can be edited.
                             Txt.Enabled = false;
                             // The value box is filled from the current setting and made writable
                             // just below.
-                            Txt = FunAddTextBox(Flp01, "txtA0", setTing.VorlageA0, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtA0", setTing.VorlageA0, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtLblA1", "Blatt Vorlage A1:", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtLblA1", "Blatt Vorlage A1:", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "txtA1", setTing.VorlageA1, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtA1", setTing.VorlageA1, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtLblA2", "Blatt Vorlage A2:", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtLblA2", "Blatt Vorlage A2:", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "txtA2", setTing.VorlageA2, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtA2", setTing.VorlageA2, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtLblA3", "Blatt Vorlage A3:", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtLblA3", "Blatt Vorlage A3:", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "txtA3", setTing.VorlageA3, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtA3", setTing.VorlageA3, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtLblA4_H", "Blatt Vorlage A4 Hor:", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtLblA4_H", "Blatt Vorlage A4 Hor:", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "txtA4_H", setTing.VorlageA4_H, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtA4_H", setTing.VorlageA4_H, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtLblA4_V", "Blatt Vorlage A4 Ver:", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtLblA4_V", "Blatt Vorlage A4 Ver:", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "txtA4_V", setTing.VorlageA4_V, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtA4_V", setTing.VorlageA4_V, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
 
                             break;
@@ -86,17 +84,17 @@ namespace SwMakroNest
                         {
                             // This uses the same caption-and-value layout as the sheet templates,
                             // here for the three parts-list templates.
-                            var Txt = FunAddTextBox(Flp01, "txtStListeA", "Stückliste A Vorlage:", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            var Txt = FunAddTextBox(flpEinstellungen, "txtStListeA", "Stückliste A Vorlage:", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "txtSlA", setTing.StListeA, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtSlA", setTing.StListeA, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtStListeB", "Stückliste B Vorlage:", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtStListeB", "Stückliste B Vorlage:", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "txtSlB", setTing.StListeB, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtSlB", setTing.StListeB, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtStListeC", "Stückliste C Vorlage:", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtStListeC", "Stückliste C Vorlage:", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "txtSlC", setTing.StListeC, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtSlC", setTing.StListeC, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
 
                             break;
@@ -105,47 +103,47 @@ namespace SwMakroNest
                     case "TsddEigTblA":
                         {
                             // This uses the same layout for the ten entries of property table A.
-                            var Txt = FunAddTextBox(Flp01, "txtEigA0", "EigTblA_0", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            var Txt = FunAddTextBox(flpEinstellungen, "txtEigA0", "EigTblA_0", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
                             // Here the value box is named exactly like the setting, EigTblA_0,
                             // unlike the txt-prefixed names in the template branches.
-                            Txt = FunAddTextBox(Flp01, "EigTblA_0", setTing.EigTblA_0, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblA_0", setTing.EigTblA_0, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigA1", "EigTblA_1", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigA1", "EigTblA_1", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblA_1", setTing.EigTblA_1, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblA_1", setTing.EigTblA_1, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigA2", "EigTblA_2", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigA2", "EigTblA_2", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblA_2", setTing.EigTblA_2, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblA_2", setTing.EigTblA_2, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigA3", "EigTblA_3", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigA3", "EigTblA_3", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblA_3", setTing.EigTblA_3, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblA_3", setTing.EigTblA_3, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigA4", "EigTblA_4", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigA4", "EigTblA_4", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblA_4", setTing.EigTblA_4, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblA_4", setTing.EigTblA_4, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigA5", "EigTblA_5", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigA5", "EigTblA_5", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblA_5", setTing.EigTblA_5, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblA_5", setTing.EigTblA_5, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigA6", "EigTblA_6", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigA6", "EigTblA_6", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblA_6", setTing.EigTblA_6, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblA_6", setTing.EigTblA_6, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigA7", "EigTblA_7", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigA7", "EigTblA_7", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblA_7", setTing.EigTblA_7, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblA_7", setTing.EigTblA_7, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigA8", "EigTblA_8", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigA8", "EigTblA_8", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblA_8", setTing.EigTblA_8, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblA_8", setTing.EigTblA_8, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigA9", "EigTblA_9", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigA9", "EigTblA_9", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblA_9", setTing.EigTblA_9, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblA_9", setTing.EigTblA_9, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
 
                             break;
@@ -155,45 +153,45 @@ namespace SwMakroNest
                         {
                             // This uses the same layout for the ten entries of property table B.
                             // The value boxes are named EigTblB_0 to EigTblB_9.
-                            var Txt = FunAddTextBox(Flp01, "txtEigB0", "EigTblB_0", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            var Txt = FunAddTextBox(flpEinstellungen, "txtEigB0", "EigTblB_0", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblB_0", setTing.EigTblB_0, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblB_0", setTing.EigTblB_0, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigB1", "EigTblB_1", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigB1", "EigTblB_1", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblB_1", setTing.EigTblB_1, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblB_1", setTing.EigTblB_1, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigB2", "EigTblB_2", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigB2", "EigTblB_2", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblB_2", setTing.EigTblB_2, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblB_2", setTing.EigTblB_2, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigB3", "EigTblB_3", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigB3", "EigTblB_3", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblB_3", setTing.EigTblB_3, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblB_3", setTing.EigTblB_3, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigB4", "EigTblB_4", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigB4", "EigTblB_4", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblB_4", setTing.EigTblB_4, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblB_4", setTing.EigTblB_4, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigB5", "EigTblB_5", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigB5", "EigTblB_5", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblB_5", setTing.EigTblB_5, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblB_5", setTing.EigTblB_5, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigB6", "EigTblB_6", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigB6", "EigTblB_6", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblB_6", setTing.EigTblB_6, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblB_6", setTing.EigTblB_6, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigB7", "EigTblB_7", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigB7", "EigTblB_7", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblB_7", setTing.EigTblB_7, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblB_7", setTing.EigTblB_7, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigB8", "EigTblB_8", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigB8", "EigTblB_8", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblB_8", setTing.EigTblB_8, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblB_8", setTing.EigTblB_8, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigB9", "EigTblB_9", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigB9", "EigTblB_9", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblB_9", setTing.EigTblB_9, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblB_9", setTing.EigTblB_9, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
 
                             break;
@@ -203,45 +201,45 @@ namespace SwMakroNest
                         {
                             // This uses the same layout for the ten entries of property table C.
                             // The value boxes are named EigTblC_0 to EigTblC_9.
-                            var Txt = FunAddTextBox(Flp01, "txtEigC0", "EigTblC_0", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            var Txt = FunAddTextBox(flpEinstellungen, "txtEigC0", "EigTblC_0", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblC_0", setTing.EigTblC_0, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblC_0", setTing.EigTblC_0, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigC1", "EigTblC_1", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigC1", "EigTblC_1", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblC_1", setTing.EigTblC_1, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblC_1", setTing.EigTblC_1, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigC2", "EigTblC_2", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigC2", "EigTblC_2", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblC_2", setTing.EigTblC_2, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblC_2", setTing.EigTblC_2, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigC3", "EigTblC_3", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigC3", "EigTblC_3", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblC_3", setTing.EigTblC_3, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblC_3", setTing.EigTblC_3, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigC4", "EigTblC_4", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigC4", "EigTblC_4", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblC_4", setTing.EigTblC_4, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblC_4", setTing.EigTblC_4, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigC5", "EigTblC_5", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigC5", "EigTblC_5", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblC_5", setTing.EigTblC_5, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblC_5", setTing.EigTblC_5, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigC6", "EigTblC_6", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigC6", "EigTblC_6", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblC_6", setTing.EigTblC_6, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblC_6", setTing.EigTblC_6, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigC7", "EigTblC_7", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigC7", "EigTblC_7", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblC_7", setTing.EigTblC_7, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblC_7", setTing.EigTblC_7, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigC8", "EigTblC_8", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigC8", "EigTblC_8", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblC_8", setTing.EigTblC_8, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblC_8", setTing.EigTblC_8, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
-                            Txt = FunAddTextBox(Flp01, "txtEigC9", "EigTblC_9", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            Txt = FunAddTextBox(flpEinstellungen, "txtEigC9", "EigTblC_9", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
-                            Txt = FunAddTextBox(Flp01, "EigTblC_9", setTing.EigTblC_9, checked((long)Math.Round(Flp01.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
+                            Txt = FunAddTextBox(flpEinstellungen, "EigTblC_9", setTing.EigTblC_9, checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 20d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "SettSave");
                             Txt.ReadOnly = false;
 
                             break;
@@ -251,11 +249,11 @@ namespace SwMakroNest
                         {
                             // The sort caption uses the same one-fifth width as the other captions
                             // and is disabled in the same way.
-                            var Txt = FunAddTextBox(Flp01, "txtSort", "Makrokette sortieren nach:", checked((long)Math.Round(Flp01.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
+                            var Txt = FunAddTextBox(flpEinstellungen, "txtSort", "Makrokette sortieren nach:", checked((long)Math.Round(flpEinstellungen.Width / 5d - 10d)), 10L, System.Drawing.Color.WhiteSmoke, Enabled: true, "-x-");
                             Txt.Enabled = false;
                             // The sort list is four fifths of the panel width minus 10 and 80
                             // pixels high. It offers the three sort keys in this fixed order.
-                            var Lb = AddLstBoxflpButt(Flp01, "LstBoxSort", "LstBoxSort", checked((long)Math.Round(Flp01.Width / 5d * 4d - 10d)), 80L, System.Drawing.Color.White, Enabled: true, "SettingSave", new[]
+                            var Lb = AddLstBoxflpButt(flpEinstellungen, "LstBoxSort", "LstBoxSort", checked((long)Math.Round(flpEinstellungen.Width / 5d * 4d - 10d)), 80L, System.Drawing.Color.White, Enabled: true, "SettingSave", new[]
                                 {
                                 "MakroKetteName",
                                 "MakroKetteText",

@@ -32,27 +32,26 @@ namespace SwMakroNest
     foreach (Control Alt in Alte) if (Alt != lstMelroVan) Alt.Dispose();
 
             // Flowlayout Panel für Lst und TP ------------------------------------------
-            FlowLayoutPanel flpTeil = new FlowLayoutPanel();// A0-A4 OderEinstell. TextBox
+            FlowLayoutPanel flpEinstellungen = new FlowLayoutPanel();// A0-A4 OderEinstell. TextBox
             // Height is 70 percent of flpMelroVan and the log list created below takes 25 percent,
             // so together they fill about 95 percent of the outer panel. Change both ratios
             // together, or the log list is pushed out of view.
-            flpMelroVan.Controls.Add(flpTeil);
-            flpTeil.Name = "FlpTeil";
+            flpMelroVan.Controls.Add(flpEinstellungen);
+            flpEinstellungen.Name = "FlpTeil";
             // Fifteen pixels narrower than the outer panel so the inner panel fits inside it; the
             // log list below uses 16 for the same reason.
-            flpTeil.Width = flpMelroVan.Width - 15;
-            flpTeil.Height = Convert.ToInt32(Math.Round(flpMelroVan.Height * 0.7));
-            flpTeil.BackColor = System.Drawing.Color.LightSteelBlue;
+            flpEinstellungen.Width = flpMelroVan.Width - 15;
+            flpEinstellungen.Height = Convert.ToInt32(Math.Round(flpMelroVan.Height * 0.7));
+            flpEinstellungen.BackColor = System.Drawing.Color.LightSteelBlue;
             // AutoScroll lets the twenty field pairs of the property-table choices stay reachable
             // when they exceed 70 percent of the outer height.
-            flpTeil.AutoScroll = true;
-            flpTeil.BorderStyle = BorderStyle.FixedSingle;
+            flpEinstellungen.AutoScroll = true;
+            flpEinstellungen.BorderStyle = BorderStyle.FixedSingle;
             // Flowlayout Panel für Lst und TP ----------- Ende --------------------------
 
-            FlowLayoutPanel flpGruppeGenerate = flpTeil;
-            // flpGruppeGenerate is the same object as flpTeil, and this panel was just created, so
-            // this Clear has nothing to remove. All branches below add to this panel.
-            flpGruppeGenerate.Controls.Clear();
+            // This panel was just created, so this Clear has nothing to remove. All branches below
+            // add to this panel.
+            flpEinstellungen.Controls.Clear();
             #region Bub if System.Name
             //***** Follow case
             if (e.ClickedItem.Name == "TsddBlattFormate")
@@ -64,8 +63,8 @@ namespace SwMakroNest
                 // round(100) - 10 = 90 and the value is round(400) - 20 = 380, totalling 470. That
                 // leaves room for margins, so the FlowLayoutPanel keeps each pair on one row.
                 // Widening either box can wrap the value onto its own line.
-                TextBox txtLblA0 = FunAddTextBox(flpGruppeGenerate, "txtLblA0", "Blatt Vorlage A0:",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtLblA0 = FunAddTextBox(flpEinstellungen, "txtLblA0", "Blatt Vorlage A0:",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 // Disabling the caption box keeps the user from editing or focusing the label
                 // text. Caption boxes carry the "-x-" marker, while value boxes carry "SettSave";
@@ -75,8 +74,8 @@ namespace SwMakroNest
                 // The value box is filled from the stored setting and named after it. Because the
                 // boxes are rebuilt on every menu click, any unsaved edit is lost when another
                 // menu item is chosen.
-                txtA0 = FunAddTextBox(flpGruppeGenerate, "txtA0", setTing.VorlageA0,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txtA0 = FunAddTextBox(flpEinstellungen, "txtA0", setTing.VorlageA0,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 // ReadOnly is set explicitly so the value stays editable whatever FunAddTextBox
                 // sets by default.
@@ -84,68 +83,68 @@ namespace SwMakroNest
 
                 // BlattVorlage A1
                 TextBox txtA1;
-                TextBox txtLblA1 = FunAddTextBox(flpGruppeGenerate, "txtLblA1",
+                TextBox txtLblA1 = FunAddTextBox(flpEinstellungen, "txtLblA1",
                   "Blatt Vorlage A1:",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtLblA1.Enabled = false;
 
-                txtA1 = FunAddTextBox(flpGruppeGenerate, "txtA1", setTing.VorlageA1,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txtA1 = FunAddTextBox(flpEinstellungen, "txtA1", setTing.VorlageA1,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txtA1.ReadOnly = false;
 
                 // BlattVorlage A2
                 TextBox txtA2;
-                TextBox txtLblA2 = FunAddTextBox(flpGruppeGenerate, "txtLblA2",
+                TextBox txtLblA2 = FunAddTextBox(flpEinstellungen, "txtLblA2",
                   "Blatt Vorlage A2:",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtLblA2.Enabled = false;
 
-                txtA2 = FunAddTextBox(flpGruppeGenerate, "txtA2", setTing.VorlageA2,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txtA2 = FunAddTextBox(flpEinstellungen, "txtA2", setTing.VorlageA2,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txtA2.ReadOnly = false;
 
                 // BlattVorlage A3
                 TextBox txtA3;
-                TextBox txtLblA3 = FunAddTextBox(flpGruppeGenerate, "txtLblA3",
+                TextBox txtLblA3 = FunAddTextBox(flpEinstellungen, "txtLblA3",
                   "Blatt Vorlage A3:",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtLblA3.Enabled = false;
 
-                txtA3 = FunAddTextBox(flpGruppeGenerate, "txtA3", setTing.VorlageA3,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txtA3 = FunAddTextBox(flpEinstellungen, "txtA3", setTing.VorlageA3,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txtA3.ReadOnly = false;
 
                 // BlattVorlage A4_H
                 TextBox txtA4_H;
-                TextBox txtLblA4_H = FunAddTextBox(flpGruppeGenerate, "txtLblA4_H",
+                TextBox txtLblA4_H = FunAddTextBox(flpEinstellungen, "txtLblA4_H",
                   "Blatt Vorlage A4 Hor:",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtLblA4_H.Enabled = false;
 
                 // The A4 sheet has separate horizontal and vertical templates, so it gets two rows
                 // where the other sizes get one.
-                txtA4_H = FunAddTextBox(flpGruppeGenerate, "txtA4_H", setTing.VorlageA4_H,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txtA4_H = FunAddTextBox(flpEinstellungen, "txtA4_H", setTing.VorlageA4_H,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txtA4_H.ReadOnly = false;
 
                 // BlattVorlage A4_V
                 TextBox txtA4_V;
-                TextBox txtLblA4_V = FunAddTextBox(flpGruppeGenerate, "txtLblA4_V",
+                TextBox txtLblA4_V = FunAddTextBox(flpEinstellungen, "txtLblA4_V",
                   "Blatt Vorlage A4 Ver:",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtLblA4_V.Enabled = false;
 
-                txtA4_V = FunAddTextBox(flpGruppeGenerate, "txtA4_V", setTing.VorlageA4_V,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txtA4_V = FunAddTextBox(flpEinstellungen, "txtA4_V", setTing.VorlageA4_V,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txtA4_V.ReadOnly = false;
             }
@@ -156,36 +155,36 @@ namespace SwMakroNest
                 TextBox txtSlA;
                 // Parts-list templates follow the same caption/value pattern as the sheet
                 // templates, with three fixed entries A, B and C.
-                TextBox txtStListeA = FunAddTextBox(flpGruppeGenerate, "txtStListeA", "Stückliste A Vorlage:",
-                               Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtStListeA = FunAddTextBox(flpEinstellungen, "txtStListeA", "Stückliste A Vorlage:",
+                               Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                                System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtStListeA.Enabled = false;
 
-                txtSlA = FunAddTextBox(flpGruppeGenerate, "txtSlA", setTing.StListeA,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txtSlA = FunAddTextBox(flpEinstellungen, "txtSlA", setTing.StListeA,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txtSlA.ReadOnly = false;
 
                 // -------------- StListe B  String
                 TextBox txtSlB;
-                TextBox txtStListeB = FunAddTextBox(flpGruppeGenerate, "txtStListeB", "Stückliste B Vorlage:",
-                               Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtStListeB = FunAddTextBox(flpEinstellungen, "txtStListeB", "Stückliste B Vorlage:",
+                               Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                                System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtStListeB.Enabled = false;
 
-                txtSlB = FunAddTextBox(flpGruppeGenerate, "txtSlB", setTing.StListeB,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txtSlB = FunAddTextBox(flpEinstellungen, "txtSlB", setTing.StListeB,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txtSlB.ReadOnly = false;
                 // -------------- StListe C  String
                 TextBox txtSlC;
-                TextBox txtStListeC = FunAddTextBox(flpGruppeGenerate, "txtStListeC", "Stückliste C Vorlage:",
-                               Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtStListeC = FunAddTextBox(flpEinstellungen, "txtStListeC", "Stückliste C Vorlage:",
+                               Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                                System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtStListeC.Enabled = false;
 
-                txtSlC = FunAddTextBox(flpGruppeGenerate, "txtSlC", setTing.StListeC,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txtSlC = FunAddTextBox(flpEinstellungen, "txtSlC", setTing.StListeC,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txtSlC.ReadOnly = false;
             }
@@ -198,121 +197,121 @@ namespace SwMakroNest
                 // Property table A shows exactly ten entries, 0 through 9, each bound to its own
                 // setTing property. Adding an eleventh needs a new property as well as a new pair
                 // here. The value box's Name matches the setting name.
-                TextBox txtEigA0 = FunAddTextBox(flpGruppeGenerate, "txtEigA0", "EigTblA_0",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigA0 = FunAddTextBox(flpEinstellungen, "txtEigA0", "EigTblA_0",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigA0.Enabled = false;
 
-                txbEigTblA_0 = FunAddTextBox(flpGruppeGenerate, "EigTblA_0", setTing.EigTblA_0,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblA_0 = FunAddTextBox(flpEinstellungen, "EigTblA_0", setTing.EigTblA_0,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblA_0.ReadOnly = false;
 
                 // -------------- EigTblA_1
                 TextBox txbEigTblA_1;
-                TextBox txtEigA1 = FunAddTextBox(flpGruppeGenerate, "txtEigA1", "EigTblA_1",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigA1 = FunAddTextBox(flpEinstellungen, "txtEigA1", "EigTblA_1",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigA1.Enabled = false;
 
-                txbEigTblA_1 = FunAddTextBox(flpGruppeGenerate, "EigTblA_1", setTing.EigTblA_1,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblA_1 = FunAddTextBox(flpEinstellungen, "EigTblA_1", setTing.EigTblA_1,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblA_1.ReadOnly = false;
 
                 // -------------- EigTblA_2
                 TextBox txbEigTblA_2;
-                TextBox txtEigA2 = FunAddTextBox(flpGruppeGenerate, "txtEigA2", "EigTblA_2",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigA2 = FunAddTextBox(flpEinstellungen, "txtEigA2", "EigTblA_2",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigA2.Enabled = false;
 
-                txbEigTblA_2 = FunAddTextBox(flpGruppeGenerate, "EigTblA_2", setTing.EigTblA_2,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblA_2 = FunAddTextBox(flpEinstellungen, "EigTblA_2", setTing.EigTblA_2,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblA_2.ReadOnly = false;
 
                 // -------------- EigTblA_3
                 TextBox txbEigTblA_3;
-                TextBox txtEigA3 = FunAddTextBox(flpGruppeGenerate, "txtEigA3", "EigTblA_3",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigA3 = FunAddTextBox(flpEinstellungen, "txtEigA3", "EigTblA_3",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigA3.Enabled = false;
 
-                txbEigTblA_3 = FunAddTextBox(flpGruppeGenerate, "EigTblA_3", setTing.EigTblA_3,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblA_3 = FunAddTextBox(flpEinstellungen, "EigTblA_3", setTing.EigTblA_3,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblA_3.ReadOnly = false;
 
                 // -------------- EigTblA_4
                 TextBox txbEigTblA_4;
-                TextBox txtEigA4 = FunAddTextBox(flpGruppeGenerate, "txtEigA4", "EigTblA_4",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigA4 = FunAddTextBox(flpEinstellungen, "txtEigA4", "EigTblA_4",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigA4.Enabled = false;
 
-                txbEigTblA_4 = FunAddTextBox(flpGruppeGenerate, "EigTblA_4", setTing.EigTblA_4,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblA_4 = FunAddTextBox(flpEinstellungen, "EigTblA_4", setTing.EigTblA_4,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblA_4.ReadOnly = false;
 
                 // -------------- EigTblA_5
                 TextBox txbEigTblA_5;
-                TextBox txtEigA5 = FunAddTextBox(flpGruppeGenerate, "txtEigA5", "EigTblA_5",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigA5 = FunAddTextBox(flpEinstellungen, "txtEigA5", "EigTblA_5",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigA5.Enabled = false;
 
-                txbEigTblA_5 = FunAddTextBox(flpGruppeGenerate, "EigTblA_5", setTing.EigTblA_5,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblA_5 = FunAddTextBox(flpEinstellungen, "EigTblA_5", setTing.EigTblA_5,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblA_5.ReadOnly = false;
 
                 // -------------- EigTblA_6
                 TextBox txbEigTblA_6;
-                TextBox txtEigA6 = FunAddTextBox(flpGruppeGenerate, "txtEigA6", "EigTblA_6",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigA6 = FunAddTextBox(flpEinstellungen, "txtEigA6", "EigTblA_6",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigA6.Enabled = false;
 
-                txbEigTblA_6 = FunAddTextBox(flpGruppeGenerate, "EigTblA_6", setTing.EigTblA_6,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblA_6 = FunAddTextBox(flpEinstellungen, "EigTblA_6", setTing.EigTblA_6,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblA_6.ReadOnly = false;
 
                 // -------------- EigTblA_7
                 TextBox txbEigTblA_7;
-                TextBox txtEigA7 = FunAddTextBox(flpGruppeGenerate, "txtEigA7", "EigTblA_7",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigA7 = FunAddTextBox(flpEinstellungen, "txtEigA7", "EigTblA_7",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigA7.Enabled = false;
 
-                txbEigTblA_7 = FunAddTextBox(flpGruppeGenerate, "EigTblA_7", setTing.EigTblA_7,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblA_7 = FunAddTextBox(flpEinstellungen, "EigTblA_7", setTing.EigTblA_7,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblA_7.ReadOnly = false;
 
                 // -------------- EigTblA_8
                 TextBox txbEigTblA_8;
-                TextBox txtEigA8 = FunAddTextBox(flpGruppeGenerate, "txtEigA8", "EigTblA_8",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigA8 = FunAddTextBox(flpEinstellungen, "txtEigA8", "EigTblA_8",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigA8.Enabled = false;
 
-                txbEigTblA_8 = FunAddTextBox(flpGruppeGenerate, "EigTblA_8", setTing.EigTblA_8,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblA_8 = FunAddTextBox(flpEinstellungen, "EigTblA_8", setTing.EigTblA_8,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblA_8.ReadOnly = false;
 
                 // -------------- EigTblA_9
                 TextBox txbEigTblA_9;
-                TextBox txtEigA9 = FunAddTextBox(flpGruppeGenerate, "txtEigA9", "EigTblA_9",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigA9 = FunAddTextBox(flpEinstellungen, "txtEigA9", "EigTblA_9",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigA9.Enabled = false;
 
-                txbEigTblA_9 = FunAddTextBox(flpGruppeGenerate, "EigTblA_9", setTing.EigTblA_9,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblA_9 = FunAddTextBox(flpEinstellungen, "EigTblA_9", setTing.EigTblA_9,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblA_9.ReadOnly = false;
             }
@@ -323,127 +322,127 @@ namespace SwMakroNest
                 // -------------- EigTblB_0
                 TextBox txbEigTblB_0;
                 // Table B mirrors table A with ten entries.
-                TextBox txtEigB0 = FunAddTextBox(flpGruppeGenerate, "txtEigB0", "EigTblB_0",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigB0 = FunAddTextBox(flpEinstellungen, "txtEigB0", "EigTblB_0",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigB0.Enabled = false;
 
-                txbEigTblB_0 = FunAddTextBox(flpGruppeGenerate, "EigTblB_0", setTing.EigTblB_0,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblB_0 = FunAddTextBox(flpEinstellungen, "EigTblB_0", setTing.EigTblB_0,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblB_0.ReadOnly = false;
 
                 // -------------- EigTblB_1 
                 TextBox txbEigTblB_1;
-                TextBox txtEigB1 = FunAddTextBox(flpGruppeGenerate, "txtEigB1", "EigTblB_1",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigB1 = FunAddTextBox(flpEinstellungen, "txtEigB1", "EigTblB_1",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigB1.Enabled = false;
 
-                txbEigTblB_1 = FunAddTextBox(flpGruppeGenerate, "EigTblB_1", setTing.EigTblB_1,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblB_1 = FunAddTextBox(flpEinstellungen, "EigTblB_1", setTing.EigTblB_1,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblB_1.ReadOnly = false;
 
                 // -------------- EigTblB_2
                 TextBox txbEigTblB_2;
-                TextBox txtEigB2 = FunAddTextBox(flpGruppeGenerate, "txtEigB2", "EigTblB_2",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigB2 = FunAddTextBox(flpEinstellungen, "txtEigB2", "EigTblB_2",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigB2.Enabled = false;
 
-                txbEigTblB_2 = FunAddTextBox(flpGruppeGenerate, "EigTblB_2", setTing.EigTblB_2,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblB_2 = FunAddTextBox(flpEinstellungen, "EigTblB_2", setTing.EigTblB_2,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblB_2.ReadOnly = false;
 
                 // -------------- EigTblB_3
                 TextBox txbEigTblB_3;
-                TextBox txtEigB3 = FunAddTextBox(flpGruppeGenerate, "txtEigB3", "EigTblB_3",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigB3 = FunAddTextBox(flpEinstellungen, "txtEigB3", "EigTblB_3",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigB3.Enabled = false;
 
-                txbEigTblB_3 = FunAddTextBox(flpGruppeGenerate, "EigTblB_3", setTing.EigTblB_3,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblB_3 = FunAddTextBox(flpEinstellungen, "EigTblB_3", setTing.EigTblB_3,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblB_3.ReadOnly = false;
 
 
                 // -------------- EigTblB_4
                 TextBox txbEigTblB_4;
-                TextBox txtEigB4 = FunAddTextBox(flpGruppeGenerate, "txtEigB4", "EigTblB_4",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigB4 = FunAddTextBox(flpEinstellungen, "txtEigB4", "EigTblB_4",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigB4.Enabled = false;
 
-                txbEigTblB_4 = FunAddTextBox(flpGruppeGenerate, "EigTblB_4", setTing.EigTblB_4,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblB_4 = FunAddTextBox(flpEinstellungen, "EigTblB_4", setTing.EigTblB_4,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblB_4.ReadOnly = false;
 
 
                 // -------------- EigTblB_5
                 TextBox txbEigTblB_5;
-                TextBox txtEigB5 = FunAddTextBox(flpGruppeGenerate, "txtEigB5", "EigTblB_5",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigB5 = FunAddTextBox(flpEinstellungen, "txtEigB5", "EigTblB_5",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigB5.Enabled = false;
 
-                txbEigTblB_5 = FunAddTextBox(flpGruppeGenerate, "EigTblB_5", setTing.EigTblB_5,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblB_5 = FunAddTextBox(flpEinstellungen, "EigTblB_5", setTing.EigTblB_5,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblB_5.ReadOnly = false;
 
 
                 // -------------- EigTblB_6
                 TextBox txbEigTblB_6;
-                TextBox txtEigB6 = FunAddTextBox(flpGruppeGenerate, "txtEigB6", "EigTblB_6",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigB6 = FunAddTextBox(flpEinstellungen, "txtEigB6", "EigTblB_6",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigB6.Enabled = false;
 
-                txbEigTblB_6 = FunAddTextBox(flpGruppeGenerate, "EigTblB_6", setTing.EigTblB_6,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblB_6 = FunAddTextBox(flpEinstellungen, "EigTblB_6", setTing.EigTblB_6,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblB_6.ReadOnly = false;
 
 
                 // -------------- EigTblB_7
                 TextBox txbEigTblB_7;
-                TextBox txtEigB7 = FunAddTextBox(flpGruppeGenerate, "txtEigB7", "EigTblB_7",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigB7 = FunAddTextBox(flpEinstellungen, "txtEigB7", "EigTblB_7",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigB7.Enabled = false;
 
-                txbEigTblB_7 = FunAddTextBox(flpGruppeGenerate, "EigTblB_7", setTing.EigTblB_7,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblB_7 = FunAddTextBox(flpEinstellungen, "EigTblB_7", setTing.EigTblB_7,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblB_7.ReadOnly = false;
 
 
                 // -------------- EigTblB_8
                 TextBox txbEigTblB_8;
-                TextBox txtEigB8 = FunAddTextBox(flpGruppeGenerate, "txtEigB8", "EigTblB_8",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigB8 = FunAddTextBox(flpEinstellungen, "txtEigB8", "EigTblB_8",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigB8.Enabled = false;
 
-                txbEigTblB_8 = FunAddTextBox(flpGruppeGenerate, "EigTblB_8", setTing.EigTblB_8,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblB_8 = FunAddTextBox(flpEinstellungen, "EigTblB_8", setTing.EigTblB_8,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblB_8.ReadOnly = false;
 
 
                 // -------------- EigTblB_9
                 TextBox txbEigTblB_9;
-                TextBox txtEigB9 = FunAddTextBox(flpGruppeGenerate, "txtEigB9", "EigTblB_9",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigB9 = FunAddTextBox(flpEinstellungen, "txtEigB9", "EigTblB_9",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigB9.Enabled = false;
 
-                txbEigTblB_9 = FunAddTextBox(flpGruppeGenerate, "EigTblB_9", setTing.EigTblB_9,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblB_9 = FunAddTextBox(flpEinstellungen, "EigTblB_9", setTing.EigTblB_9,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblB_9.ReadOnly = false;
             }
@@ -455,121 +454,121 @@ namespace SwMakroNest
                 // -------------- EigTblC_0
                 TextBox txbEigTblC_0;
                 // Table C mirrors tables A and B with ten entries.
-                TextBox txtEigC0 = FunAddTextBox(flpGruppeGenerate, "txtEigC0", "EigTblC_0",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigC0 = FunAddTextBox(flpEinstellungen, "txtEigC0", "EigTblC_0",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigC0.Enabled = false;
 
-                txbEigTblC_0 = FunAddTextBox(flpGruppeGenerate, "EigTblC_0", setTing.EigTblC_0,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblC_0 = FunAddTextBox(flpEinstellungen, "EigTblC_0", setTing.EigTblC_0,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblC_0.ReadOnly = false;
 
                 // -------------- EigTblC_1
                 TextBox txbEigTblC_1;
-                TextBox txtEigC1 = FunAddTextBox(flpGruppeGenerate, "txtEigC1", "EigTblC_1",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigC1 = FunAddTextBox(flpEinstellungen, "txtEigC1", "EigTblC_1",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigC1.Enabled = false;
 
-                txbEigTblC_1 = FunAddTextBox(flpGruppeGenerate, "EigTblC_1", setTing.EigTblC_1,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblC_1 = FunAddTextBox(flpEinstellungen, "EigTblC_1", setTing.EigTblC_1,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblC_1.ReadOnly = false;
 
                 // -------------- EigTblC_2
                 TextBox txbEigTblC_2;
-                TextBox txtEigC2 = FunAddTextBox(flpGruppeGenerate, "txtEigC2", "EigTblC_2",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigC2 = FunAddTextBox(flpEinstellungen, "txtEigC2", "EigTblC_2",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigC2.Enabled = false;
 
-                txbEigTblC_2 = FunAddTextBox(flpGruppeGenerate, "EigTblC_2", setTing.EigTblC_2,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblC_2 = FunAddTextBox(flpEinstellungen, "EigTblC_2", setTing.EigTblC_2,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblC_2.ReadOnly = false;
 
                 // -------------- EigTblC_3
                 TextBox txbEigTblC_3;
-                TextBox txtEigC3 = FunAddTextBox(flpGruppeGenerate, "txtEigC3", "EigTblC_3",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigC3 = FunAddTextBox(flpEinstellungen, "txtEigC3", "EigTblC_3",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigC3.Enabled = false;
 
-                txbEigTblC_3 = FunAddTextBox(flpGruppeGenerate, "EigTblC_3", setTing.EigTblC_3,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblC_3 = FunAddTextBox(flpEinstellungen, "EigTblC_3", setTing.EigTblC_3,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblC_3.ReadOnly = false;
 
                 // -------------- EigTblC_4
                 TextBox txbEigTblC_4;
-                TextBox txtEigC4 = FunAddTextBox(flpGruppeGenerate, "txtEigC4", "EigTblC_4",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigC4 = FunAddTextBox(flpEinstellungen, "txtEigC4", "EigTblC_4",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigC4.Enabled = false;
 
-                txbEigTblC_4 = FunAddTextBox(flpGruppeGenerate, "EigTblC_4", setTing.EigTblC_4,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblC_4 = FunAddTextBox(flpEinstellungen, "EigTblC_4", setTing.EigTblC_4,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblC_4.ReadOnly = false;
 
                 // -------------- EigTblC_5
                 TextBox txbEigTblC_5;
-                TextBox txtEigC5 = FunAddTextBox(flpGruppeGenerate, "txtEigC5", "EigTblC_5",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigC5 = FunAddTextBox(flpEinstellungen, "txtEigC5", "EigTblC_5",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigC5.Enabled = false;
 
-                txbEigTblC_5 = FunAddTextBox(flpGruppeGenerate, "EigTblC_5", setTing.EigTblC_5,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblC_5 = FunAddTextBox(flpEinstellungen, "EigTblC_5", setTing.EigTblC_5,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblC_5.ReadOnly = false;
 
                 // -------------- EigTblC_6
                 TextBox txbEigTblC_6;
-                TextBox txtEigC6 = FunAddTextBox(flpGruppeGenerate, "txtEigC6", "EigTblC_6",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigC6 = FunAddTextBox(flpEinstellungen, "txtEigC6", "EigTblC_6",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigC6.Enabled = false;
 
-                txbEigTblC_6 = FunAddTextBox(flpGruppeGenerate, "EigTblC_6", setTing.EigTblC_6,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblC_6 = FunAddTextBox(flpEinstellungen, "EigTblC_6", setTing.EigTblC_6,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblC_6.ReadOnly = false;
 
                 // -------------- EigTblC_7
                 TextBox txbEigTblC_7;
-                TextBox txtEigC7 = FunAddTextBox(flpGruppeGenerate, "txtEigC7", "EigTblC_7",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigC7 = FunAddTextBox(flpEinstellungen, "txtEigC7", "EigTblC_7",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigC7.Enabled = false;
 
-                txbEigTblC_7 = FunAddTextBox(flpGruppeGenerate, "EigTblC_7", setTing.EigTblC_7,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblC_7 = FunAddTextBox(flpEinstellungen, "EigTblC_7", setTing.EigTblC_7,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblC_7.ReadOnly = false;
 
                 // -------------- EigTblC_8
                 TextBox txbEigTblC_8;
-                TextBox txtEigC8 = FunAddTextBox(flpGruppeGenerate, "txtEigC8", "EigTblC_8",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigC8 = FunAddTextBox(flpEinstellungen, "txtEigC8", "EigTblC_8",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigC8.Enabled = false;
 
-                txbEigTblC_8 = FunAddTextBox(flpGruppeGenerate, "EigTblC_8", setTing.EigTblC_8,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblC_8 = FunAddTextBox(flpEinstellungen, "EigTblC_8", setTing.EigTblC_8,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblC_8.ReadOnly = false;
 
                 // -------------- EigTblC_9
                 TextBox txbEigTblC_9;
-                TextBox txtEigC9 = FunAddTextBox(flpGruppeGenerate, "txtEigC9", "EigTblC_9",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtEigC9 = FunAddTextBox(flpEinstellungen, "txtEigC9", "EigTblC_9",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtEigC9.Enabled = false;
 
-                txbEigTblC_9 = FunAddTextBox(flpGruppeGenerate, "EigTblC_9", setTing.EigTblC_9,
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 20), 10L,
+                txbEigTblC_9 = FunAddTextBox(flpEinstellungen, "EigTblC_9", setTing.EigTblC_9,
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 20), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "SettSave");
                 txbEigTblC_9.ReadOnly = false;
             }
@@ -577,8 +576,8 @@ namespace SwMakroNest
             if (e.ClickedItem.Name == "TsddMeineEinstellungen")
             {
                 // -------------- Sortierung  lstbox
-                TextBox txtSort = FunAddTextBox(flpGruppeGenerate, "txtSort", "Makrokette sortieren nach:",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0) - 10), 10L,
+                TextBox txtSort = FunAddTextBox(flpEinstellungen, "txtSort", "Makrokette sortieren nach:",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0) - 10), 10L,
                   System.Drawing.Color.WhiteSmoke, true, "-x-");
                 txtSort.Enabled = false;
 
@@ -587,8 +586,8 @@ namespace SwMakroNest
                 // only be one of the offered items. The three strings after the marker are the
                 // candidate sort keys.
                 lstBoxSort =
-                  AddLstBoxflpButt(flpGruppeGenerate, "LstBoxSort", "LstBoxSort",
-                  Convert.ToInt64(Math.Round(flpGruppeGenerate.Width / 5.0 * 4) - 10), 80L,
+                  AddLstBoxflpButt(flpEinstellungen, "LstBoxSort", "LstBoxSort",
+                  Convert.ToInt64(Math.Round(flpEinstellungen.Width / 5.0 * 4) - 10), 80L,
                   System.Drawing.Color.White, true, "SettingSave", "MakroKetteName", "MakroKetteText", "Nutzung");
                 lstBoxSort.Enabled = true;
 

@@ -46,14 +46,14 @@ namespace SwMakroNest
             FaktorB = Conversions.ToInteger(setTing.FaktorBreite);
             if (FaktorB < 3)
             {
-                setTing.FaktorBreite = System.Convert.ToString(3);
+                setTing.FaktorBreite = "3";
                 setTing.Save();
                 FaktorB = 3;
             }
 
             if (FaktorB > 10)
             {
-                setTing.FaktorBreite = System.Convert.ToString(10);
+                setTing.FaktorBreite = "10";
                 setTing.Save();
                 FaktorB = 10;
             }
@@ -61,7 +61,7 @@ namespace SwMakroNest
             // Base button width is L split evenly by FaktorB. Example: L = 600 and FaktorB = 4
             // gives nL = 150. Math.Round uses banker's rounding, so a result of exactly .5 goes to
             // the even neighbour.
-            nL = checked((long)System.Math.Round(System.Convert.ToDouble(L) / System.Convert.ToDouble(FaktorB)));
+            nL = checked((long)System.Math.Round((double)L / FaktorB));
             // The even share is then reduced by a small percentage so borders and margins still
             // fit on one row. For 3..5 the cut is FaktorB percent: 150 * 0.96 = 144 for FaktorB 4.
             // For 6..7 the cut is FaktorB/1.5 percent: 100 * 0.96 = 96 for FaktorB 6. For 8..9 it
@@ -74,24 +74,24 @@ namespace SwMakroNest
                 case 4:
                 case 5:
                     {
-                        nL = checked((long)System.Math.Round(System.Convert.ToDouble(nL) * ((100 - FaktorB) / 100.0d)));
+                        nL = checked((long)System.Math.Round(nL * ((100 - FaktorB) / 100.0d)));
                         break;
                     }
                 case 6:
                 case 7:
                     {
-                        nL = checked((long)System.Math.Round(System.Convert.ToDouble(nL) * ((100.0d - FaktorB / 1.5d) / 100.0d)));
+                        nL = checked((long)System.Math.Round(nL * ((100.0d - FaktorB / 1.5d) / 100.0d)));
                         break;
                     }
                 case 8:
                 case 9:
                     {
-                        nL = checked((long)System.Math.Round(System.Convert.ToDouble(nL) * ((100.0d - FaktorB / 2.0d) / 100.0d)));
+                        nL = checked((long)System.Math.Round(nL * ((100.0d - FaktorB / 2.0d) / 100.0d)));
                         break;
                     }
                 case 10:
                     {
-                        nL = checked((long)System.Math.Round(System.Convert.ToDouble(nL) * ((100.0d - FaktorB / 2.5d) / 100.0d)));
+                        nL = checked((long)System.Math.Round(nL * ((100.0d - FaktorB / 2.5d) / 100.0d)));
                         break;
                     }
             }
@@ -101,14 +101,14 @@ namespace SwMakroNest
             FaktorH = Conversions.ToInteger(setTing.FaktorHohe);
             if (FaktorH < 1)
             {
-                setTing.FaktorHohe = System.Convert.ToString(1);
+                setTing.FaktorHohe = "1";
                 setTing.Save();
                 FaktorH = 1;
             }
 
             if (FaktorH > 3)
             {
-                setTing.FaktorHohe = System.Convert.ToString(3);
+                setTing.FaktorHohe = "3";
                 setTing.Save();
                 FaktorH = 3;
             }
@@ -650,11 +650,11 @@ namespace SwMakroNest
                         var Part = Strings.Split(Convert.ToString(dr["MaccComm"]), @"÷");
                         if (Part.GetUpperBound(0) > 0)
                         {
-                            CommText[iPart] = Convert.ToString(Convert.ToString(Convert.ToString(Convert.ToString(Part[1] + "  -  ") + dr["Enum"]) + "  -  ") + dr["EnumWert"]) + "  -  " + dr["EnumBool"];
+                            CommText[iPart] = Part[1] + "  -  " + dr["Enum"] + "  -  " + dr["EnumWert"] + "  -  " + dr["EnumBool"];
                         }
                         else
                         {
-                            CommText[iPart] = Convert.ToString(Convert.ToString(Convert.ToString(Convert.ToString(dr["Enum"]) + "  -  ") + dr["EnumWert"]) + "  -  ") + dr["EnumBool"];
+                            CommText[iPart] = dr["Enum"] + "  -  " + dr["EnumWert"] + "  -  " + dr["EnumBool"];
                         }
 
                         iPart = checked(iPart + 1);

@@ -16,7 +16,7 @@ namespace SwMakroNest
 		private bool SolidWorksSetNothing()
 		{
 
-			// NET-890: SolidWorksDa = did user start SolidWorks or not?
+			// SolidWorksDa = did user start SolidWorks or not?
 
 			bool functionReturnValue = false;
 

@@ -644,8 +644,8 @@ namespace SwMakroNest
             if (e.ClickedItem.Name == "TsdBreite+")
             {
                 setTing.FaktorBreite = Convert.ToString(Convert.ToDouble(setTing.FaktorBreite) + 1);
-                if (Convert.ToDouble(setTing.FaktorBreite) < 3) setTing.FaktorBreite = Convert.ToString(3);
-                if (Convert.ToDouble(setTing.FaktorBreite) > 10) setTing.FaktorBreite = Convert.ToString(10);
+                if (Convert.ToDouble(setTing.FaktorBreite) < 3) setTing.FaktorBreite = "3";
+                if (Convert.ToDouble(setTing.FaktorBreite) > 10) setTing.FaktorBreite = "10";
                 // Saving before the rebuild keeps the new factor stored even if MakroKetteEin
                 // throws.
                 setTing.Save();
@@ -664,8 +664,8 @@ namespace SwMakroNest
                 // Same clamp as for widening. A stored value above 11 drops by one and is then
                 // capped at 10, and anything at or below 4 ends at 3.
                 setTing.FaktorBreite = Convert.ToString(Convert.ToDouble(setTing.FaktorBreite) - 1);
-                if (Convert.ToDouble(setTing.FaktorBreite) < 3) setTing.FaktorBreite = Convert.ToString(3);
-                if (Convert.ToDouble(setTing.FaktorBreite) > 10) setTing.FaktorBreite = Convert.ToString(10);
+                if (Convert.ToDouble(setTing.FaktorBreite) < 3) setTing.FaktorBreite = "3";
+                if (Convert.ToDouble(setTing.FaktorBreite) > 10) setTing.FaktorBreite = "10";
                 setTing.Save();
                 MakroKetteEin("TsmMakro");
 
@@ -678,8 +678,8 @@ namespace SwMakroNest
                 // The height factor has its own range of 1..3, narrower than the width range, and
                 // is stepped and stored as a string the same way.
                 setTing.FaktorHohe = Convert.ToString(Convert.ToDouble(setTing.FaktorHohe) + 1);
-                if (Convert.ToDouble(setTing.FaktorHohe) < 1) setTing.FaktorHohe = Convert.ToString(1);
-                if (Convert.ToDouble(setTing.FaktorHohe) > 3) setTing.FaktorHohe = Convert.ToString(3);
+                if (Convert.ToDouble(setTing.FaktorHohe) < 1) setTing.FaktorHohe = "1";
+                if (Convert.ToDouble(setTing.FaktorHohe) > 3) setTing.FaktorHohe = "3";
                 setTing.Save();
                 MakroKetteEin("TsmMakro");
 
@@ -692,8 +692,8 @@ namespace SwMakroNest
                 // Decreasing from 1 gives 0, which the lower bound raises back to 1, so the height
                 // never goes below one.
                 setTing.FaktorHohe = Convert.ToString(Convert.ToDouble(setTing.FaktorHohe) - 1);
-                if (Convert.ToDouble(setTing.FaktorHohe) < 1) setTing.FaktorHohe = Convert.ToString(1);
-                if (Convert.ToDouble(setTing.FaktorHohe) > 3) setTing.FaktorHohe = Convert.ToString(3);
+                if (Convert.ToDouble(setTing.FaktorHohe) < 1) setTing.FaktorHohe = "1";
+                if (Convert.ToDouble(setTing.FaktorHohe) > 3) setTing.FaktorHohe = "3";
                 setTing.Save();
                 MakroKetteEin("TsmMakro");
 
@@ -706,28 +706,28 @@ namespace SwMakroNest
                 // The startup screen is stored as the index string "0" through "3", one menu item
                 // per index. GrosseStandard is called directly with null sender and args, so it
                 // must not rely on either.
-                setTing.BildSchirmToOpen = Convert.ToString(0);
+                setTing.BildSchirmToOpen = "0";
                 setTing.Save();
                 GrosseStandard(null, null);
             }
             else
             if (e.ClickedItem.Name == "TsdSchirm1")
             {
-                setTing.BildSchirmToOpen = Convert.ToString(1);
+                setTing.BildSchirmToOpen = "1";
                 setTing.Save();
                 GrosseStandard(null, null);
             }
             else
             if (e.ClickedItem.Name == "TsdSchirm2")
             {
-                setTing.BildSchirmToOpen = Convert.ToString(2);
+                setTing.BildSchirmToOpen = "2";
                 setTing.Save();
                 GrosseStandard(null, null);
             }
             else
             if (e.ClickedItem.Name == "TsdSchirm3")
             {
-                setTing.BildSchirmToOpen = Convert.ToString(3);
+                setTing.BildSchirmToOpen = "3";
                 setTing.Save();
                 GrosseStandard(null, null);
             }

@@ -335,7 +335,7 @@ namespace SwMakroNest
         }
         private void SpeichernSchliessenOffnen(System.Array ArrEnumName, System.Array ArrEnumWert, System.Array ArrEnumbol)
         {
-            int boolstatus = 0, lrtn = 0;
+            int intWarnungen = 0, intFehler = 0;
             string mySave, myClose, strOpen;
 
             mySave = "";
@@ -363,7 +363,7 @@ namespace SwMakroNest
                 }
                 if (Operators.CompareString(mySave, "True", false) == 0)
                 {
-                    if (!IswModel.Save3(1, ref lrtn, ref boolstatus))
+                    if (!IswModel.Save3(1, ref intFehler, ref intWarnungen))
                     {
                         lstMelroVan.Items.Add("Dokument ist nicht gespeichert !    " + ActDocPath);
                         lstMelroVan.Items.Add("  **********************   Abgebrochen !!!   *****************************  ");
@@ -379,7 +379,7 @@ namespace SwMakroNest
                 {
                     var swDoc = swApp.ActivateDoc(ActDocName);
                     if (Information.IsNothing(swDoc))
-                        IswModel = (SolidWorks.Interop.sldworks.IModelDoc2)swApp.OpenDoc6(ActDocPath, ActDocTyp, 1, "", ref lrtn, ref boolstatus);
+                        IswModel = (SolidWorks.Interop.sldworks.IModelDoc2)swApp.OpenDoc6(ActDocPath, ActDocTyp, 1, "", ref intFehler, ref intWarnungen);
                     else
                     {
                         IswModel = (SolidWorks.Interop.sldworks.IModelDoc2)swDoc;

@@ -10,7 +10,7 @@ namespace SwMakroNest
         /// picks the branch. Every branch first replaces the contents of flpMelroVan. A name that
         /// matches no case leaves only the new empty panel behind.
         /// </summary>
-        private void Menu_DropDownItemClicked(object sender, System.Windows.Forms.ToolStripItemClickedEventArgs e)
+        private void Menu_DropDownItemmClicked(object sender, System.Windows.Forms.ToolStripItemClickedEventArgs e)
         {
             // The wait cursor is reset on every exit path: the normal end, the early return after
             // the No answer, and the catch block.

@@ -16,7 +16,7 @@ namespace SwMakroNest
         /// branch unreachable. An unmatched name falls through to the empty else and only builds
         /// the empty panel.
         /// </summary>
-        private void Menu_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        private void Menu_DropDownItemmClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             // The wait cursor is reset at the end of the try and again in the catch, so every
             // exception path leaves the form with the default cursor.

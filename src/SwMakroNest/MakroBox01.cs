@@ -47,8 +47,8 @@ namespace SwMakroNest
 
 		public MakroBox01()
 		{
-			Load += new System.EventHandler(MakroBox01_Load);
-			this.KeyDown += new System.Windows.Forms.KeyEventHandler(MakroBox01_KeyDown);
+			Load += new System.EventHandler(MyTowar_Load);
+			this.KeyDown += new System.Windows.Forms.KeyEventHandler(MyForm_KeyDown);
 			Activated += new System.EventHandler(MakroBox01_Activated);
 			Deactivate += new System.EventHandler(MakroBox01_Deactivate);
 			setTing = new My.MySettings();
@@ -95,7 +95,7 @@ namespace SwMakroNest
 			bolFrmActiv = false;
 		}
 
-		private void MakroBox01_KeyDown(object sender, KeyEventArgs e)
+		private void MyForm_KeyDown(object sender, KeyEventArgs e)
 		{
 		}
 
@@ -104,7 +104,7 @@ namespace SwMakroNest
 		/// less margins, places it on the saved screen, then opens the macro group that fits the
 		/// active document when auto-selection is on.
 		/// </summary>
-		private void MakroBox01_Load(object sender, System.EventArgs e)
+		private void MyTowar_Load(object sender, System.EventArgs e)
 		{
 			// Both parts must hold: the month must be after July and the year after 2023, so a
 			// date in the first seven months of a later year shows no message. The single &
@@ -215,7 +215,7 @@ namespace SwMakroNest
 			{
 				if (ToolstripItem is ToolStripMenuItem)
 				{
-					((ToolStripMenuItem)ToolstripItem).DropDownItemClicked += Menu_DropDownItemClicked;
+					((ToolStripMenuItem)ToolstripItem).DropDownItemClicked += Menu_DropDownItemmClicked;
 				}
 			}
 			this.AutoScroll = false;
